@@ -1,0 +1,244 @@
+using System;
+using GeoFrameworkLib;
+using System.Security.Permissions;
+
+namespace GeoMapLib
+{
+    //ガウスクリューゲル法（横メルカトール図法）による測地系変換クラス
+    public class clsGaussKruger
+    {
+        public  const double PI = 3.141592653589793;
+        public const double DEG2RAD = 0.017453292519943295; // 度→ラジアン
+        public const double RAD2DEG = 57.29577951308232; // ラジアン→度
+
+        private double m_radius;	//地球の半径
+    private double m_e2;
+        private double m_A;
+        private double m_B;
+        private double m_C;
+        private double m_D;
+        private double m_E;
+        private double m_F;
+
+        // 指定した地球の楕円体モデルに従ったクラスを生成する
+        public clsGaussKruger(int ellipsoidNum)
+        {
+            try
+            {
+                double n;
+          //楕円体の情報を読み込む
+                clsEllipsoid ellipsoid = new clsEllipsoid(ellipsoidNum);
+                m_radius = ellipsoid.m_a;
+                m_e2 = ellipsoid.m_e2;
+
+          //以下の計算を簡素化するための係数の値
+                n = m_e2;
+                double NN = n * n;
+                double nNNN = NN * n;
+                double nNNNN = nNNN * n;
+                double nNNNNN = nNNNN * n;
+
+                m_A = 1 + 0 * n + 0 * NN + 0 * nNNN + 0 * nNNNN + 0 * nNNNNN;
+
+                m_B = 0 * n + 0 * NN + 1 * nNNN + 1 * nNNNN + 1 * nNNNNN;
+
+                m_C = 0 * NN + 0 * nNNN + 0 * nNNNN + 0 * nNNNNN;
+
+                m_D = 0 * nNNN + 0 * nNNNN + 0 * nNNNNN;
+
+                m_E = 0 * nNNNN + 0 * nNNNNN;
+
+                m_F = 0 * nNNNNN;
+
+            }
+            catch (Exception ex)
+            {
+                Util.MsgBox(ex.ToString());
+            }
+        }
+
+        //子午線弧長
+        public double MeridianLength(double phi1, double phi2)
+        {
+            try
+            {
+                double m = 0;
+                double n = 0;
+                double o = 0;
+                double p = 0;
+                double q = 0;
+                double r = 0;
+
+                m = m_A * (phi2 - phi1);
+                n = m_B * (Math.Sin(2 * phi2) - Math.Sin(2 * phi1)) / 2;
+                o = m_C * (Math.Sin(4 * phi2) - Math.Sin(4 * phi1)) / 4;
+                p = m_D * (Math.Sin(6 * phi2) - Math.Sin(6 * phi1)) / 6;
+                q = m_E * (Math.Sin(8 * phi2) - Math.Sin(8 * phi1)) / 8;
+                r = m_F * (Math.Sin(10 * phi2) - Math.Sin(10 * phi1)) / 10;
+                return m_radius * (1 - m_e2) * (m - n + o - p + q - r);
+            }
+            catch (Exception ex)
+            {
+                Util.MsgBox(ex.ToString());
+                return -1 ;
+            }
+        }
+
+
+        public int latlon2xy(double lat0, double lon0, double m0,
+            double lat, double lon, out double x, out double y)
+        {
+            x = 0;
+            y = 0;
+
+            try
+            {
+          //クラスで指定された楕円体に従い、緯度、経度を
+          //平面直角座標系(x,y)の座標に変換して返す
+
+          // 度をラジアンに変換する
+                double phi = lat * DEG2RAD;
+                double lambda = lon * DEG2RAD;
+
+                double phi0 = lat0 * DEG2RAD;
+                double lambda0 = lon0 * DEG2RAD;
+
+          //原点の経度からの経度差
+                lambda -= lambda0;
+
+                double heibei;  //[m]
+                double sinPhi = Math.Sin(phi);
+                double cosPhi = Math.Cos(phi);
+                double cosaaPhi = cosPhi * cosPhi;  //cosの二乗項
+                double cosqqqqPhi = cosaaPhi * cosaaPhi;    //cosの四乗項
+
+                //tanの二乗 tanの四乗項
+                double tann2Phi = Math.Tan(phi);
+                double tan2Phi = tann2Phi * tann2Phi;
+                double tan4Phi = tan2Phi * tan2Phi;
+
+                double eta2 = m_e2 * cosaaPhi / (1 - m_e2);
+                double eta4 = eta2 * eta2;
+                double g = m_radius / Math.Sqrt(1 - m_e2 * sinPhi * sinPhi);
+
+                //Δλの二乗項
+                double lambdaX2 = lambda * lambda;
+                //cos(φ)*Δλの二乗項
+                double CosPhiLambdaX2;
+                //cos(φ)*Δλの四乗項
+                double CosPhiLambdaX4;
+                CosPhiLambdaX2 = lambdaX2 * cosaaPhi;
+                CosPhiLambdaX4 = CosPhiLambdaX2 * CosPhiLambdaX2;
+
+                //x=m0*{s(φ)+s-s(φ0)}を計算する
+                double fx;
+                heibei = MeridianLength(lat0 * DEG2RAD, phi);
+                double asd1 = CosPhiLambdaX2 * (5 - tan2Phi + 9 * eta2 + 4 * eta4) / 24;
+                double asd2 = CosPhiLambdaX4 * (61 - 58 * tan2Phi + tan4Phi + 270 * eta2 - 330 * eta2 * tan2Phi) / 720;
+                fx = m0 * (heibei + g * sinPhi * cosPhi * lambdaX2 * (0.5 + asd1 + asd2));
+
+                //y=m0*N(φ)cos(φ)Δλ{1+ } 中の{ }内を計算
+                double fy;
+                asd1 = CosPhiLambdaX2 * (1 - tan2Phi + eta2) / 6;
+                asd2 = CosPhiLambdaX4 * (5 - 18 * tan2Phi + tan4Phi + 14 * eta2 - 58 * eta2 * tan2Phi) / 120;
+                fy = m0 * g * cosPhi * lambda * (1 + asd1 + asd2);
+
+                x = fx;
+                y = fy;
+
+                return 0;
+            }
+            catch (Exception e)
+            {
+                Util.MsgBox(e.ToString());
+                return -1 ;
+            }
+
+        }
+
+        // 平面直角座標系から緯度・経度に変換する
+        public int xy2latlon(
+double lat0, double lon0, double m0,	// 原点の緯度・経度と縮尺係数
+double x, double y, out double lat, out double lon)
+        {
+            lat = lon = 0;
+
+            try
+            {
+                //クラスで指定された楕円体に従い、平面直角
+                //座標系(x,y)から緯度、経度を求める
+
+                double andomon0 = lon0 * DEG2RAD;  //lon0 -> andomon0
+                double phi0 = lat0 * DEG2RAD;
+                // Mfを求める
+                double heibei = x / m0 + MeridianLength(0.0, phi0);
+                // m0で割る
+                y /= m0;
+
+                //φの初期 の設定
+                //φf を算出
+                double ohei = phi0;//phi0 -> ohei
+
+                while (Math.Abs((heibei - MeridianLength(0, ohei)) * Math.Pow(1 - m_e2 * Math.Sin(ohei) * Math.Sin(ohei), 1.5) / (m_radius * (1 - m_e2))) >= 0.0000000001)
+                {
+                    ohei = ohei + (heibei - MeridianLength(0, ohei)) * Math.Pow(1 - m_e2 * Math.Sin(ohei) * Math.Sin(ohei), 1.5) / (m_radius * (1 - m_e2));
+                }
+
+                // φf
+                double fei = ohei;
+
+                //φfに関する三角関数を算出しておく
+                double sinf;
+                double cosf;
+                sinf = Math.Sin(fei);
+                cosf = Math.Cos(fei);
+
+
+                //φfの関数
+                double t= Math.Sqrt(1 - m_e2 * sinf * sinf);
+                double W = t / m_radius;
+                double M = m_radius * (1 - m_e2) / (t * t * t);
+                double n = Math.Cos(fei) * Math.Cos(fei) * m_e2 / (1 - m_e2);
+                double computedfei = Math.Tan(fei);
+                double computedfei2 = computedfei * computedfei;
+                double tan4fei = computedfei2 * computedfei2;
+
+                double VII = y * W;
+                double VII_2 = VII * VII;
+                double VII_4 = VII_2 * VII_2;
+
+                ////計算　緯度
+                double asd;
+                asd = -VII_2 * (5 + 3 * computedfei2 + n - 9 * computedfei2 * n) / 12;
+                double asd2;
+                asd2 = VII_4 * (61 + 90 * computedfei2 + 45 * tan4fei) / 360;
+
+           //緯度[rad]
+                lat = fei - y * VII * Math.Tan(fei) * (1 + asd + asd2) / 2 / M;
+
+
+                ////計算　経度
+
+                asd = -VII_2 * (1 + 2 * computedfei2 + n) / 6;
+                asd2 = VII_4 * (5 + 28 * computedfei2 + 24 * tan4fei) / 120;
+
+
+                lon = (double)(andomon0 + (VII / Math.Cos(fei)) * (1 + asd + asd2));
+
+
+                //ラジアンを度に変換する
+               lat *= RAD2DEG;
+                lon *= RAD2DEG;
+
+
+                return 0;
+            }
+            catch (Exception ex)
+            {
+                Util.MsgBox(ex.ToString());
+                return -1 ;
+            }
+        }
+
+    }
+}
