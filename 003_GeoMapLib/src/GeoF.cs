@@ -1,5 +1,4 @@
 using System;
-using GeoFrameworkLib;
 
 namespace GeoMapLib
 {

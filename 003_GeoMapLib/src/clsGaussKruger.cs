@@ -1,5 +1,4 @@
 using System;
-using GeoFrameworkLib;
 using System.Security.Permissions;
 
 namespace GeoMapLib

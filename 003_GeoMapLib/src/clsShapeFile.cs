@@ -1472,15 +1472,15 @@ namespace GeoMapLib
         /// </summary>
         /// <param name="fileName">拡張子を除いたShapeFileの名前を指定しなければならない</param>
         /// <param name="records">返す変数。ｒｅｆしてるので</param>
+        /// <param name="dbfFieldInfo">dbfファイルのFieldの名、Type、Length</param>
         /// <returns>読み込んだレコード数（エラー時負数）</returns>
-        public static int readAllRecords(string fileName, ref clsRecord[] records, bool append)
+        public static int readAllRecords(string fileName, ref clsRecord[] records, bool append, ref stFieldInfo[] dbfFieldInfo)
         {
             int shapeType;
             int numRecords;
             int attributeFieldLength;
             int numFields;
             DateTime date_;
-            stFieldInfo[] dbfFieldInfo = null;
             double minX, minY, maxX, maxY, minZ, maxZ, minM, maxM;
 
             try

@@ -2,6 +2,20 @@ using System;
 
 namespace GeoMapLib
 {
+  // 平面座標値（x,y）
+  [Serializable()]
+  public struct stXY
+  {
+    public double x;
+    public double y;
+
+    public stXY(double x, double y)
+    {
+      this.x = x;
+      this.y = y;
+    }
+  };
+
   [Serializable()]
   public struct stGpsRecvInfo
   {
