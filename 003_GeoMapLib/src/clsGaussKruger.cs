@@ -37,17 +37,17 @@ namespace GeoMapLib
                 double nNNNN = nNNN * n;
                 double nNNNNN = nNNNN * n;
 
-                m_A = 1 + 0 * n + 0 * NN + 0 * nNNN + 0 * nNNNN + 0 * nNNNNN;
+                m_A = 1 + (3.0 / 4) * n + (45.0 / 64) * NN + (175.0 / 256) * nNNN + (11025.0 / 16384) * nNNNN + (43659.0 / 65536) * nNNNNN;
 
-                m_B = 0 * n + 0 * NN + 1 * nNNN + 1 * nNNNN + 1 * nNNNNN;
+                m_B = (3.0 / 4) * n + (15.0 / 16) * NN + (525.0 / 512) * nNNN + (2205.0 / 2048) * nNNNN + (72765.0 / 65536) * nNNNNN;
 
-                m_C = 0 * NN + 0 * nNNN + 0 * nNNNN + 0 * nNNNNN;
+                m_C = (15.0 / 64) * NN + (105.0 / 256) * nNNN + (2205.0 / 4096) * nNNNN + (10395.0 / 16384) * nNNNNN;
 
-                m_D = 0 * nNNN + 0 * nNNNN + 0 * nNNNNN;
+                m_D = (35.0 / 512) * nNNN + (315.0 / 2048) * nNNNN + (31185.0 / 131072) * nNNNNN;
 
-                m_E = 0 * nNNNN + 0 * nNNNNN;
+                m_E = (315.0 / 16384) * nNNNN + (3465.0 / 65536) * nNNNNN;
 
-                m_F = 0 * nNNNNN;
+                m_F = (693.0 / 131072) * nNNNNN;
 
             }
             catch (Exception ex)
