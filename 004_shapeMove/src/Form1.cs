@@ -367,7 +367,7 @@ namespace shapeMove
             lon = 0.0;
             try
             {
-                string url = "https://map.yahooapis.jp/geocode/V2/geoCoder?appid=" + apiKey + "&query=" + address + "&output=json";
+                string url = Properties.Settings.Default.yahooGeocoderUrl + "?appid=" + apiKey + "&query=" + address + "&output=json";
                 using (WebClient wc = new WebClient())
                 {
                     // JSONデータ取得
@@ -405,7 +405,7 @@ namespace shapeMove
             lon = 0.0;
             try
             {
-                string url = "https://maps.googleapis.com/maps/api/geocode/json?key=" + apiKey + "&address=" + address;
+                string url = Properties.Settings.Default.googleGeocoderUrl + "?key=" + apiKey + "&address=" + address;
                 using (WebClient wc = new WebClient())
                 {
                     // JSONデータ取得

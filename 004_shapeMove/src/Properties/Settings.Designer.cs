@@ -12,5 +12,23 @@ namespace shapeMove.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://map.yahooapis.jp/geocode/V2/geoCoder")]
+        public string yahooGeocoderUrl {
+            get {
+                return ((string)(this["yahooGeocoderUrl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://maps.googleapis.com/maps/api/geocode/json")]
+        public string googleGeocoderUrl {
+            get {
+                return ((string)(this["googleGeocoderUrl"]));
+            }
+        }
     }
 }
