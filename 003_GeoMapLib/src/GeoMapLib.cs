@@ -549,7 +549,7 @@ namespace GeoMapLib
                 double p = lat * 3600 * s2r;
                 double l = lon * 3600;
 
-                double m = (2 - n) * n / (1 + n) / (1 + n);
+                double m = n * n;
 
                 double w = 2.0 * Math.Sqrt(n) / (1 + n);
                 double a0 = 6.366807912604471E+06 * (1 + m / 4.0 + m * m / 64.0);
@@ -634,7 +634,7 @@ namespace GeoMapLib
 
             try
             {
-                double m = (2 - n) * n / (1 + n) / (1 + n);
+                double m = n * n;
                 double w = 2 * Math.Sqrt(n) / (1 + n);
                 double a0 = 6.366807912604471E+06 * (1 + m / 4.0 + m * m / 64.0);
 
