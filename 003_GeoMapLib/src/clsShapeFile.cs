@@ -1074,6 +1074,9 @@ namespace GeoMapLib
                 BitConverter.GetBytes(type).CopyTo(shpBuffer, 0);
                 switch (type)
                 {
+                    case _NULL_SHAPE:
+                        // packet 0-3 図形タイプ=0（書き込み済み）
+                        break;
                     case _POINT:
                         // packet 0-3 図形タイプ=1
                         // packet 4-11 点図形のx
