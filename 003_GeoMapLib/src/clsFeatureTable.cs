@@ -625,6 +625,8 @@ namespace GeoMapLib
                 m_records = table.m_records;
                 m_geometryType = table.m_geometryType;
                 m_minMax = table.m_minMax;
+                m_startTime = table.m_startTime;
+                m_endTime = table.m_endTime;
                 m_labelAttributeName = table.m_labelAttributeName;
                 m_dispSpec = table.m_dispSpec;
                 m_parameters = table.m_parameters;
