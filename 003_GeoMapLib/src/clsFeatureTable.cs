@@ -773,7 +773,7 @@ namespace GeoMapLib
                         case enumSearchMode.Greater:
                             if (numeric)
                             {
-                                if (dbl <= num) continue;
+                                if (num <= dbl) continue;
                             }
                             else
                             {
@@ -783,7 +783,7 @@ namespace GeoMapLib
                         case enumSearchMode.Less:
                             if (numeric)
                             {
-                                if (dbl >= num) continue;
+                                if (num >= dbl) continue;
                             }
                             else
                             {

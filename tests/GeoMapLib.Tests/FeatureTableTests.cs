@@ -76,6 +76,8 @@ namespace GeoMapLib.Tests
             Assert.Empty(table.search(1, "1097000.0", Mode.Equal, false));
             Assert.Equal(new[] { 1 }, table.search(2, "04", Mode.Greater, false));
             Assert.Equal(new[] { 0 }, table.search(2, "04", Mode.Less, false));
+            Assert.Equal(new[] { 0, 2 }, table.search(1, "1000000", Mode.Greater, true));
+            Assert.Equal(new[] { 1 }, table.search(1, "1000000", Mode.Less, true));
             Assert.Equal(new[] { 0 }, table.search(1, null, Mode.Max, true));
             Assert.Equal(new[] { 1 }, table.search(1, null, Mode.Min, true));
             Assert.Equal(new[] { 1 }, table.search(2, null, Mode.Max, false));
