@@ -1329,6 +1329,7 @@ namespace GeoMapLib
                 reader = new StreamReader(fname);
 
                 buff = reader.ReadLine();
+                reader.Close();
 
                 pos1 = buff.IndexOf(head);
                 if (pos1 < 0) return -2; // 見つからない

@@ -50,7 +50,7 @@ namespace GeoMapLib.Tests
         [Fact]
         public void HeaderFieldNamesAndProjectionNameAreReadBack()
         {
-            string dir = Shapes.TempDir(), path = Path.Combine(dir, "zone.shp"), geog = Path.Combine(dir, "geog.shp");
+            string path = Path.Combine(Shapes.TempDir(), "zone.shp");
             var records = new[] { Shapes.Polygon(Square(0, 0, 10), "千代田区", "1"), Shapes.Polygon(Square(20, 5, 10), "中央区", "2") };
             Shapes.Write(path, CityFields, records, null);
             string projection = null;
@@ -60,9 +60,8 @@ namespace GeoMapLib.Tests
             File.WriteAllText(Path.ChangeExtension(path, "prj"), "PROJCS[\"JGD_2000_Japan_Zone_9\",GEOGCS[\"GCS_JGD_2000\"]]");
             Assert.Equal(21, clsShapeFile.getProjectionInfo(path, out projection));
             Assert.Equal("JGD_2000_Japan_Zone_9", projection);
-            Shapes.Write(geog, CityFields, records, null);
-            File.WriteAllText(Path.ChangeExtension(geog, "prj"), "GEOGCS[\"GCS_JGD_2000\"]");
-            Assert.Equal(-2, clsShapeFile.getProjectionInfo(geog, out projection));
+            File.WriteAllText(Path.ChangeExtension(path, "prj"), "GEOGCS[\"GCS_JGD_2000\"]");
+            Assert.Equal(-2, clsShapeFile.getProjectionInfo(path, out projection));
 
             Assert.Equal(2, clsShapeFile.readHeaderInfo(path, out int type, out int n, out var infos, out double[] minMax));
             Assert.Equal(clsShapeFile._POLYGON, type);
