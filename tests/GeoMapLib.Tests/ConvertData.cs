@@ -4,8 +4,6 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using GeoMapLib;
 
@@ -66,10 +64,7 @@ namespace GeoMapLib.Tests
 
         public GeocoderProcess(string tablePath)
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int port = Shapes.FreeLoopbackPort();
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "geocoder.exe");
             m_process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + tablePath + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true });

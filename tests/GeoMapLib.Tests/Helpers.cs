@@ -3,6 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using GeoMapLib;
@@ -73,6 +75,16 @@ namespace GeoMapLib.Tests
 
     public static class Shapes
     {
+        /// <summary>このマシンのループバックで空いているポート番号</summary>
+        public static int FreeLoopbackPort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
         public static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "geomaplib-tests-" + Guid.NewGuid().ToString("N"));

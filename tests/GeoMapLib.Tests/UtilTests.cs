@@ -6,7 +6,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -133,10 +132,7 @@ namespace GeoMapLib.Tests
         [Fact]
         public void HttpRequestGetsAndPostsAndReportsARefusedConnection()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
+            string url = "http://127.0.0.1:" + Shapes.FreeLoopbackPort() + "/";
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add(url);
