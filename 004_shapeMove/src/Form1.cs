@@ -121,11 +121,12 @@ namespace shapeMove
                     return;
                 }
                 // Samples are spread evenly across the file, for example 95 records give space 4
-                // and sample indices 0, 4, …, 76.
+                // and sample indices 0, 4, …, 76. A file with no records gets no samples and ends
+                // with the reference-point message below.
                 int numPoints = 20;
                 if (numRecords < numPoints)
                     numPoints = numRecords;
-                int space = numRecords / numPoints;
+                int space = numPoints > 0 ? numRecords / numPoints : 0;
                 stXY[] srcPoint = new stXY[numPoints];
                 stXY[] dstPoint = new stXY[numPoints];
 
@@ -141,11 +142,11 @@ namespace shapeMove
                     srcPoint[i] = new stXY(point0.centerX, point0.centerY);
                     string address = "";
                     // Joins the non-blank values of six consecutive columns into one address
-                    // string. A blank sixth column discards the whole address even when earlier
-                    // columns held text.
+                    // string. A blank or missing sixth column discards the whole address even when
+                    // earlier columns held text.
                     for (int j = 0; j < 6; j++)
                     {
-                        string add = records[srcP].Attributes[namePos + j].Trim();
+                        string add = namePos + j < records[srcP].Attributes.Length ? records[srcP].Attributes[namePos + j].Trim() : "";
                         if (string.IsNullOrEmpty(add))
                         {
                             if (j == 5)
@@ -199,7 +200,10 @@ namespace shapeMove
                         double planeY;
                         ret = latlon2Heimen(lat, lon, zoneNumber, out planeX, out planeY);
                         if (ret < 0)
+                        {
+                            dstPoint[i].x = double.NaN;
                             continue;
+                        }
                         // The projection outputs are stored swapped, so the fitted transform maps
                         // the source (x, y) onto (planeY, planeX).
                         dstPoint[i].x = planeY;
@@ -250,7 +254,7 @@ namespace shapeMove
             }
         }
         /// <summary>
-        /// Copies a shapefile and passes every vertex of each record's first part through matrix as
+        /// Copies a shapefile and passes every vertex of each record's parts through matrix as
         /// the row vector [x y 1]. Headers are written first with the input bounds, then rewritten
         /// once all records are done. Returns 0 on success, -1 if a record read or write fails, and
         /// -100 on an exception.
@@ -263,11 +267,10 @@ namespace shapeMove
             clsShapeFile.stFieldInfo[] fieldInfos = null;
             DateTime date;
             clsShapeFile.clsRecord record = null;
+            clsShapeFile inShp = new clsShapeFile();
+            clsShapeFile outShp = new clsShapeFile();
             try
             {
-                clsShapeFile inShp = new clsShapeFile();
-                clsShapeFile outShp = new clsShapeFile();
-
                 inShp.open(sourceFileName, false);
                 outShp.open(destFileName, true);
 
@@ -291,42 +294,55 @@ namespace shapeMove
                 {
                     ret = inShp.readRecord(out record);
                     if (ret < 0)
+                    {
+                        inShp.close();
+                        outShp.close();
                         return (-1);
+                    }
 
                     clsPoints[] points = record.points;
-                    clsPoints point0 = points[0];
-
-                    for (int j = 0; j < point0.numPoints; j++)
+                    // Every part (an island or a hole as well as the outline) is moved, and the
+                    // record's extent covers all of them.
+                    for (int p = 0; p < record.numParts; p++)
                     {
-                        stXY point = point0.points[j];
-                        // Appending a 1 turns the point into [x y 1], so the third row of the
-                        // matrix acts as the translation.
-                        Matrix<double> m1 = Matrix<double>.Build.DenseOfArray(new double[,] { { point.x, point.y } });
-                        Matrix<double> m1T = m1.Append(Matrix<double>.Build.Dense(m1.RowCount, 1, 1.0));
-                        Matrix<double> m2 = m1T * matrix;
-                        point0.points[j].x = m2.At(0, 0);
-                        point0.points[j].y = m2.At(0, 1);
+                        clsPoints point0 = points[p];
 
+                        for (int j = 0; j < point0.numPoints; j++)
+                        {
+                            stXY point = point0.points[j];
+                            // Appending a 1 turns the point into [x y 1], so the third row of the
+                            // matrix acts as the translation.
+                            Matrix<double> m1 = Matrix<double>.Build.DenseOfArray(new double[,] { { point.x, point.y } });
+                            Matrix<double> m1T = m1.Append(Matrix<double>.Build.Dense(m1.RowCount, 1, 1.0));
+                            Matrix<double> m2 = m1T * matrix;
+                            point0.points[j].x = m2.At(0, 0);
+                            point0.points[j].y = m2.At(0, 1);
+
+                        }
+                        // The bounds are recomputed after the vertices move, because each record and
+                        // the file header both store an extent.
+                        point0.calcCenterMinMax();
+                        if (xMin > point0.minX)
+                            xMin = point0.minX;
+                        if (yMin > point0.minY)
+                            yMin = point0.minY;
+                        if (xMax < point0.maxX)
+                            xMax = point0.maxX;
+                        if (yMax < point0.maxY)
+                            yMax = point0.maxY;
+                        record.xMax = p == 0 ? point0.maxX : Math.Max(record.xMax, point0.maxX);
+                        record.xMin = p == 0 ? point0.minX : Math.Min(record.xMin, point0.minX);
+                        record.yMax = p == 0 ? point0.maxY : Math.Max(record.yMax, point0.maxY);
+                        record.yMin = p == 0 ? point0.minY : Math.Min(record.yMin, point0.minY);
                     }
-                    // The bounds are recomputed after the vertices move, because each record and
-                    // the file header both store an extent.
-                    point0.calcCenterMinMax();
-                    if (xMin > point0.minX)
-                        xMin = point0.minX;
-                    if (yMin > point0.minY)
-                        yMin = point0.minY;
-                    if (xMax < point0.maxX)
-                        xMax = point0.maxX;
-                    if (yMax < point0.maxY)
-                        yMax = point0.maxY;
-                    record.xMax = point0.maxX;
-                    record.xMin = point0.minX;
-                    record.yMax = point0.maxY;
-                    record.yMin = point0.minY;
 
                     ret = outShp.writeRecord(ret, record);
                     if (ret < 0)
+                    {
+                        inShp.close();
+                        outShp.close();
                         return (-1);
+                    }
                 }
                 outShp.writeDbfEof();
                 // The headers are rewritten with the transformed extent. The dbf record count
@@ -350,6 +366,8 @@ namespace shapeMove
             }
             catch (Exception exception)
             {
+                inShp.close();
+                outShp.close();
                 MessageBox.Show(exception.ToString());
                 return -100;
             }

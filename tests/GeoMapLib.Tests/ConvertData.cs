@@ -16,20 +16,24 @@ namespace GeoMapLib.Tests
         public stXY[][] plane = new stXY[NumParcels][];  // 平面座標 (x=Y東向き, y=X北向き)
         public stXY[][] local = new stXY[NumParcels][];  // 任意座標
         public string[] addresses = new string[NumParcels];
+        public stXY[] islandPlane, islandLocal;          // 1 番目の区画の飛び地（2 つ目のパート）
 
         public ConvertData()
         {
             double theta = 25 * Math.PI / 180, tx = -6120.5, ty = -35410.25;
+            // plane = R·local + t の逆変換
+            Func<stXY[], stXY[]> toLocal = ps => ps.Select(p => new stXY(
+                Math.Cos(theta) * (p.x - tx) + Math.Sin(theta) * (p.y - ty),
+                -Math.Sin(theta) * (p.x - tx) + Math.Cos(theta) * (p.y - ty))).ToArray();
             for (int i = 0; i < NumParcels; i++)
             {
                 double x0 = -6000 + (i % 4) * 45.0, y0 = -35400 + (i / 4) * 38.0;
                 plane[i] = new[] { new stXY(x0, y0), new stXY(x0, y0 + 25), new stXY(x0 + 35, y0 + 28), new stXY(x0 + 33, y0), new stXY(x0, y0) };
-                // plane = R·local + t の逆変換
-                local[i] = plane[i].Select(p => new stXY(
-                    Math.Cos(theta) * (p.x - tx) + Math.Sin(theta) * (p.y - ty),
-                    -Math.Sin(theta) * (p.x - tx) + Math.Cos(theta) * (p.y - ty))).ToArray();
+                local[i] = toLocal(plane[i]);
                 addresses[i] = "千代田区丸の内一丁目" + (i + 1) + "番1";
             }
+            islandPlane = new[] { new stXY(-5990, -35430), new stXY(-5990, -35420), new stXY(-5980, -35420), new stXY(-5980, -35430), new stXY(-5990, -35430) };
+            islandLocal = toLocal(islandPlane);
         }
 
         /// <summary>入力 Shapeファイルを書く。fields の名前で属性列を作る</summary>
@@ -37,6 +41,12 @@ namespace GeoMapLib.Tests
         {
             var records = Enumerable.Range(0, NumParcels).Select(i =>
                 Shapes.Polygon(local[i], new[] { (i + 1).ToString(), "千代田区", "丸の内", "一丁目", "", (i + 1) + "番", "1" })).ToArray();
+            var island = Shapes.Polygon(islandLocal).points[0];
+            var first = records[0];
+            first.points = new[] { first.points[0], island };
+            first.numParts = 2;
+            first.xMin = Math.Min(first.xMin, island.minX); first.yMin = Math.Min(first.yMin, island.minY);
+            first.xMax = Math.Max(first.xMax, island.maxX); first.yMax = Math.Max(first.yMax, island.maxY);
             Shapes.Write(path, fields.Select(f => Shapes.Field(f, 20)).ToArray(), records, projection);
         }
 

@@ -76,6 +76,15 @@ namespace GeoMapLib.Tests
                 }
                 Assert.Equal("千代田区", records[i].Attributes[1].Trim());
             }
+            // 飛び地（2 つ目のパート）も移され、レコードの範囲に入る
+            var island = records[0].points[1].points;
+            Assert.Equal(data.islandPlane.Length, island.Length);
+            for (int j = 0; j < island.Length; j++)
+            {
+                Assert.Equal(data.islandPlane[j].x, island[j].x, 3);
+                Assert.Equal(data.islandPlane[j].y, island[j].y, 3);
+            }
+            Assert.Equal(-35430, records[0].yMin, 3);
             Assert.Equal(File.ReadAllText(Path.ChangeExtension(input, "prj")), File.ReadAllText(Path.ChangeExtension(output, "prj")));
         }
 
