@@ -606,7 +606,7 @@ namespace GeoMapLib
 
         /// <summary>
         /// ファイルから本クラスを読み込む
-        /// バイナリ serialize して出力したファイルのみ読込可
+        /// バイナリ serialize して出力したファイルのみ読込可（復元する型は clsGeoLinesBinder が許すものに限る）
         /// </summary>
         /// <param name="filePath">バイナリファイルのパス</param>
         /// <returns>0: 読み込み成功， -1: 読み込み失敗</returns>
@@ -616,6 +616,7 @@ namespace GeoMapLib
             {
                 FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new clsGeoLinesBinder();
                 clsFeatureTable table = (clsFeatureTable)bf.Deserialize(fs);
                 m_tableName = table.m_tableName;
                 m_tableKind = table.m_tableKind;

@@ -312,7 +312,7 @@ namespace GeoMapLib
 
   }
 
-  // 読み込み時に復元を許す型を限定する
+  // 読み込み時に復元を許す型を限定する（clsGeoLines と clsFeatureTable の load が使う）
   internal sealed class clsGeoLinesBinder : SerializationBinder
   {
     public override Type BindToType(string assemblyName, string typeName)
@@ -332,7 +332,7 @@ namespace GeoMapLib
       if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(DateTime)
           || type == typeof(TimeSpan) || type == typeof(decimal))
         return true;
-      if (type.Namespace == "System.Drawing" && type.IsValueType)
+      if (type.Namespace == "System.Drawing" && (type.IsValueType || type == typeof(System.Drawing.Font)))
         return true;
       if (type.IsGenericType && type.Namespace == "System.Collections.Generic")
       {

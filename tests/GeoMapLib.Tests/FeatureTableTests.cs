@@ -51,6 +51,7 @@ namespace GeoMapLib.Tests
         {
             var tracks = new[] { TrackTests.Track("a", TrackTests.T0.AddHours(1), 35.01, 35.02), TrackTests.Track("b", TrackTests.T0, 35, 35.01) };
             var table = new clsFeatureTable(tracks, 3, Color.Red) { tableName = "軌跡", comment = "GPS" };
+            table.dispSpec.font = new Font(FontFamily.GenericSansSerif, 9);
             table.setStartEndTime();
             Assert.Equal(TrackTests.T0, table.startTime);
             Assert.Equal(TrackTests.T0.AddHours(1).AddMinutes(1), table.endTime);
@@ -62,6 +63,14 @@ namespace GeoMapLib.Tests
                 new object[] { loaded.tableName, loaded.comment, loaded.numRecords, loaded.minMax, loaded.dispSpec.lineColor,
                     loaded.dispSpec.lineWidth, loaded.startTime, loaded.endTime });
             Assert.Equal(2218.8151526, loaded.records.Sum(r => r.geometry.distance), 1e-4);
+            Assert.Equal(9f, loaded.dispSpec.font.Size);
+
+            // 属性表でないファイル: 許されない型は作らずに断る
+            string foreign = Path.Combine(dir, "foreign.bin");
+            using (var fs = File.Create(foreign))
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(fs, new System.Collections.ArrayList { "軌跡" });
+            var refused = Dialogs.Answer(() => Assert.Equal(-1, loaded.load(foreign)));
+            Assert.Contains("許可されていない型です: System.Collections.ArrayList", Assert.Single(refused));
 
             var messages = Dialogs.Answer(() => Assert.Equal(-1, loaded.load(Path.Combine(dir, "none.bin"))));
             Assert.Contains("FileNotFoundException", Assert.Single(messages));
