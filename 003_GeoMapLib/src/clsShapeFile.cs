@@ -174,9 +174,9 @@ namespace GeoMapLib
                     access = FileAccess.Read;
                 }
 
-                // 拡張子は無視する
+                // 拡張子は無視する（フォルダー名の中の "." は拡張子ではない）
                 pos = path.LastIndexOf(".");
-                if (pos > 0) path = path.Substring(0, pos);
+                if (pos > 0 && pos > path.LastIndexOfAny(new char[] { '\\', '/' })) path = path.Substring(0, pos);
 
                 shpFileName = path + ".shp";
                 shxFileName = path + ".shx";
@@ -195,14 +195,12 @@ namespace GeoMapLib
                     m_shpReader = new BinaryReader(m_shpFile);
                     m_shxReader = new BinaryReader(m_shxFile);
                     m_dbfReader = new BinaryReader(m_dbfFile);
-                    nret = readShapeHeader(m_shpReader, out m_shpHeader);
-                    if (nret < 0) nret = -2;
+                    // 後のヘッダーが正しくても、前のヘッダーのエラーを消さない
+                    if (readShapeHeader(m_shpReader, out m_shpHeader) < 0) nret = -2;
 
-                    nret = readDbfHeader(m_dbfReader, out m_dbfHeader, out m_dbfFieldDisc);
-                    if (nret < 0) nret = -3;
+                    if (readDbfHeader(m_dbfReader, out m_dbfHeader, out m_dbfFieldDisc) < 0) nret = -3;
 
-                    nret = readShapeHeader(m_shxReader, out m_shxHeader);
-                    if (nret < 0) nret = -2;
+                    if (readShapeHeader(m_shxReader, out m_shxHeader) < 0) nret = -2;
                 }
                 else // 書き込みオープンの場合はまったく何もしない（ヘッダーにはゴミが入っている）
                 {
@@ -1234,13 +1232,10 @@ namespace GeoMapLib
                 nret = m_shpFile.Read(shpBuffer, 0, numBytes);
                 if (nret == 0) return -1;
 
+                // dbf の行は shp のレコードと 1 対 1 に対応するので、削除の印 (0x2a) の付いた行も読み飛ばさない
                 dbfBuffer = new byte[m_dbfRecordBytes];
-                while (true)
-                {
-                    int n = m_dbfFile.Read(dbfBuffer, 0, m_dbfRecordBytes);
-                    if (n == 0) return -1;
-                    if (dbfBuffer[0] != 0x2a) break;
-                }
+                int n = m_dbfFile.Read(dbfBuffer, 0, m_dbfRecordBytes);
+                if (n == 0) return -1;
 
                 m_currentRecNum++; // dbfファイル由来のカレントレコード位置
 
@@ -1520,6 +1515,7 @@ namespace GeoMapLib
                     if (nret < 0)
                     {
                         MsgBox("error: recordnum=" + nret);
+                        shapeFileManager.close();
                         return -2;
                     }
                 }
@@ -1579,6 +1575,7 @@ namespace GeoMapLib
                     if (nret < 0)
                     {
                         MsgBox("error: recordnum=" + nret);
+                        shapeFileManager.close();
                         return -1;
                     }
 
@@ -1696,6 +1693,7 @@ namespace GeoMapLib
                     if (nret < 0)
                     {
                         MsgBox("error: recordnum=" + nret);
+                        shapeFileManager.close();
                         return -1;
                     }
 
@@ -1781,12 +1779,16 @@ namespace GeoMapLib
                     if (nret < 0)
                     {
                         MsgBox("error: recordnum=" + nret);
+                        cSource.close();
+                        cDest.close();
                         return (-1);
                     }
                     nret = cDest.writeRecord(nret, cRecord); // 元shapefileの情報（最小値・最大値はすでに格納）
                     if (nret < 0)
                     {
                         MsgBox("error: nret=" + nret);
+                        cSource.close();
+                        cDest.close();
                         return (-1);
                     }
                 }

@@ -137,7 +137,10 @@ namespace GeoMapLib.Tests
         [Fact]
         public void ReadAllRecordsAppendsRefusesMissingOrCorruptFilesAndLongTextIsCut()
         {
-            string path = Path.Combine(Shapes.TempDir(), "rules.shp");
+            // 拡張子の無い名前で、"." を含むフォルダーの中に書いて読む
+            string dir = Path.Combine(Shapes.TempDir(), "区画.2026");
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, "rules");
             clsShapeFile.clsRecord[] records = null;
             clsShapeFile.stFieldInfo[] infos = null;
             Assert.Equal(-1, clsShapeFile.readAllRecords(path, ref records, false, ref infos));
@@ -150,8 +153,15 @@ namespace GeoMapLib.Tests
             Assert.Equal(3, clsShapeFile.readAllRecords(path, ref records, true, ref infos));
             Assert.Equal(new[] { "千代田区", "港区" }, records.Skip(1).Select(r => r.Attributes[0].Trim()));
 
+            // dbf の 1 行目に削除の印 (0x2a) があっても、属性はそれぞれの図形のもの
+            byte[] dbf = File.ReadAllBytes(path + ".dbf");
+            dbf[BitConverter.ToUInt16(dbf, 8)] = 0x2a;
+            File.WriteAllBytes(path + ".dbf", dbf);
+            Assert.Equal(2, clsShapeFile.readAllRecords(path, ref records, false, ref infos));
+            Assert.Equal(new[] { "千代田区", "港区" }, records.Select(r => r.Attributes[0].Trim()));
+
             // 1件目の点数 (レコード内容の 40 バイト目) をレコード長に収まらない値にする
-            using (var shp = new FileStream(path, FileMode.Open, FileAccess.Write))
+            using (var shp = new FileStream(path + ".shp", FileMode.Open, FileAccess.Write))
             {
                 shp.Position = 100 + 8 + 40;
                 shp.Write(BitConverter.GetBytes(1000), 0, 4);
