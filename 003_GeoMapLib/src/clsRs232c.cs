@@ -78,6 +78,7 @@ namespace GeoMapLib {
 					break;
 				}
 
+				close();	// 前に開いたポートがあれば閉じてから開く
 				m_port = new SerialPort();
 				m_port.PortName = portName;
 				m_port.BaudRate = baudrate;
@@ -242,11 +243,10 @@ namespace GeoMapLib {
 			if (!m_port.IsOpen) return -2;
 
 			try {
-				while (true) {
-					if (m_port.BytesToRead >= numBytes) {
-						m_port.Read(buff, 0, numBytes);
-						break;
-					}
+				// 届いた分ずつ待って読む。頼んだ数が揃う前に読み込みのタイムアウトになれば 0 を返す
+				int recvBytes = 0;
+				while (recvBytes < numBytes) {
+					recvBytes += m_port.Read(buff, recvBytes, numBytes - recvBytes);
 				}
 				return numBytes;
 			}
@@ -382,11 +382,13 @@ namespace GeoMapLib {
 
 					portsInfo[portsNum].portName = portName;
 					portsInfo[portsNum].pnpName = name;
-					portsInfo[portsNum].manufacturer = obj["Manufacturer"].ToString();
+					portsInfo[portsNum].manufacturer = Convert.ToString(obj["Manufacturer"]);	// 製造元の無い機器は ""
 					portsInfo[portsNum].deviceId = obj["DeviceID"].ToString();
 
 					portsNum++;
 				}
+				objCollection.Dispose();
+				objSearcher.Dispose();
 				return portsNum;
 			}
 			catch (System.Exception exc) {

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO.Ports;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace GeoMapLib.Tests
@@ -50,6 +51,14 @@ namespace GeoMapLib.Tests
                     var buff = new byte[15];
                     Assert.Equal(15, rs.read(buff, 15));
                     Assert.Equal("$GPGSA,A,3*36\r\n", Encoding.ASCII.GetString(buff));
+
+                    // 頼んだ数より少なければ、読み込みのタイムアウトで 0 を返す
+                    device.Write("$GP");
+                    rs.setReadTimeOut(300);
+                    var shortRead = Task.Run(() => rs.read(buff, 10));
+                    Assert.True(shortRead.Wait(5000));
+                    Assert.Equal(0, shortRead.Result);
+                    rs.setReadTimeOut(5000);
 
                     // 始まりの前の文字は捨て、終わりの "\r\n" までを受け取る
                     device.Write("3*36\r\n" + Gga + "\r\n" + Rmc + "\r\n");
