@@ -189,7 +189,14 @@ namespace GeoMapLib
                     serverName = serverName + '\t' + m_receivePort.ToString();
                 string lcmd = "LIST " + mailNum.ToString();
 
-                Object rtrLc = m_basp21.RcvMail(serverName, m_userId, m_password, lcmd, m_saveDir);
+                //APOP対応（getNumberOfMails, save と同じ）
+                string pwd = m_password;
+                if (m_ApopMode == 1)
+                    pwd = "a " + pwd;
+                if (m_ApopMode == 2)
+                    pwd = "A " + pwd;
+
+                Object rtrLc = m_basp21.RcvMail(serverName, m_userId, pwd, lcmd, m_saveDir);
 
                 if (rtrLc == null)
                     return -2;
@@ -381,9 +388,10 @@ namespace GeoMapLib
                 if (strNums.Length < 4)
                     return 1000;
                 double value = int.Parse(strNums[0]);
-                value += double.Parse(strNums[1]) / 60.0;
-                value += double.Parse(strNums[2]) / 3600.0;
-                value += double.Parse(strNums[3]) / 3600.0 / 1000.0;
+                double sign = strNums[0].Trim().StartsWith("-") ? -1.0 : 1.0;  // 南緯・西経では分・秒も負の向きに足す
+                value += sign * double.Parse(strNums[1]) / 60.0;
+                value += sign * double.Parse(strNums[2]) / 3600.0;
+                value += sign * double.Parse(strNums[3]) / 3600.0 / 1000.0;
                 return value;
             }
             catch (Exception ex)
@@ -400,18 +408,18 @@ namespace GeoMapLib
         private int checkReceiveSetting()
         {
             m_lastError = "";
-            if (m_receiveServerName == "")
+            if (string.IsNullOrEmpty(m_receiveServerName))
             {
                 MsgBox("メール受信サーバのアドレスが設定されていません。");
                 return -1;
             }
-            if (m_userId == "")
+            if (string.IsNullOrEmpty(m_userId))
             {
                 MsgBox("ユーザ名が設定されていません。");
                 return -2;
             }
 
-            if (m_password == "")
+            if (string.IsNullOrEmpty(m_password))
             {
                 MsgBox("パスワードが設定されていません。");
                 return -3;
@@ -569,19 +577,19 @@ namespace GeoMapLib
         private int checkSendSetting()
         {
             m_lastError = "";
-            if (m_sendServerName == "")
+            if (string.IsNullOrEmpty(m_sendServerName))
             {
                 MsgBox("メール送信サーバのアドレスが設定されていません。");
                 return -1;
             }
             if (m_sendAuthType > 0)       //認証ありのとき
             {
-                if (m_userId == "")
+                if (string.IsNullOrEmpty(m_userId))
                 {
                     MsgBox("ユーザ名が設定されていません。");
                     return -2;
                 }
-                if (m_password == "")
+                if (string.IsNullOrEmpty(m_password))
                 {
                     MsgBox("パスワードが設定されていません。");
                     return -3;

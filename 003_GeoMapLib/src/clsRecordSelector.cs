@@ -116,7 +116,7 @@ namespace GeoMapLib
         bool[] isDate=null;
         if (numConditions > 0)
         {
-          Regex regex1 = new Regex("^[0-9]+/[0-9]+/[0-9]+[0-9:]*$");     //  日付時刻？
+          Regex regex1 = new Regex("^[0-9]+/[0-9]+/[0-9]+[0-9: ]*$");     //  日付時刻？（日付と時刻の間は空白）
           isDate = new bool[numConditions];
           for (int i = 0; i < numConditions; i++)
           {
@@ -147,7 +147,12 @@ namespace GeoMapLib
               int conditionIndex = condition.conditionIndex;
               string value = condition.value;
 
-              if (row.Cells[columnIndex].Value == null)     continue;
+              if (row.Cells[columnIndex].Value == null)     // 空のセルはこの条件に合わない（AND なら行は選ばれない）
+              {
+                selected = false;
+                if (orAnd == 1)   break;
+                continue;
+              }
               string cellValue = row.Cells[columnIndex].Value.ToString().Trim();
               string conditionStr = m_conditionNames[conditionIndex];
 
@@ -215,7 +220,10 @@ namespace GeoMapLib
               clsFeatureTable.clsRecord record = m_featureTable.records[r];
 
               if (record.geometry == null)
+              {
+                row.Selected = false;     // 前回の選択表示を残さない
                 continue;
+              }
 
               lat = record.geometry.lines[0].centerY;
               lon = record.geometry.lines[0].centerX;
