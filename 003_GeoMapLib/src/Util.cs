@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Diagnostics;
 using System.Net;
 using System.Runtime.InteropServices;
@@ -158,12 +159,12 @@ namespace GeoMapLib
                 return d;
             }
  
-            // 数値の部分を正規表現で取り出して、再度変換する
+            // 先頭の数値の部分を正規表現で取り出して、再度変換する（"12.5m" なら 12.5）
             // 変換できない場合はdouble.MaxValueを返す
-            Regex re = new Regex("^[\\+\\- 0-9.]+[eE]?[0-9.]*$");
+            Regex re = new Regex("^[\\+\\- 0-9.]+[eE]?[0-9.]*");
 
             Match m = re.Match(str);
-            if (m != null)
+            if (m.Success)
             {
                 rt = double.TryParse(m.Value, out d);
                 if (rt == true)
@@ -410,7 +411,12 @@ namespace GeoMapLib
          
                 // 新しいビットマップを作る               
                 Bitmap newBitmap = new Bitmap(bitmap, newWidth, newHeight);
-                newBitmap.Save(destPath); // ここはImageFormatを省略すると保存は拡張子によって自動で形式が変わる
+                bitmap.Dispose(); // 元のファイルを放す（同じパスにも保存できるように）
+                // 保存形式は拡張子で選ぶ（ImageFormatを省略するとメモリ上のビットマップはPNGで保存される）
+                ImageCodecInfo codec = ImageCodecInfo.GetImageEncoders().FirstOrDefault(
+                    c => c.FilenameExtension.Split(';').Contains("*" + Path.GetExtension(destPath).ToUpperInvariant()));
+                if (codec == null) newBitmap.Save(destPath); else newBitmap.Save(destPath, codec, null);
+                newBitmap.Dispose();
                 
                 return 0;
             }
@@ -486,7 +492,7 @@ namespace GeoMapLib
             byte[] postDataBytes;
             Stream reqStream;
             NetworkCredential nc;
-            WebResponse ret;
+            WebResponse ret = null;
             Stream resStream;
             StreamReader sr;
             string reqString;           
@@ -550,7 +556,9 @@ namespace GeoMapLib
                 if (e.Response == null)
                     messageString += "nothing";
                 else
-                    messageString += e.Response.ToString();
+                    using (WebResponse errorResponse = e.Response) // 応答の本文を示して閉じる
+                    using (StreamReader errorReader = new StreamReader(errorResponse.GetResponseStream()))
+                        messageString += errorReader.ReadToEnd();
 
                 messageString += "\nExcection status = ";
 
@@ -563,6 +571,11 @@ namespace GeoMapLib
             {
                 MessageBox.Show(e.ToString());
                 return "";
+            }
+            finally
+            {
+                // 読み込みの途中で失敗しても応答（と接続）を閉じる
+                if (ret != null) ret.Close();
             }
         }
 
@@ -675,10 +688,10 @@ namespace GeoMapLib
                 FormWaitMessage fm = new FormWaitMessage();
                 fm.TextBoxMessage.Text = message;
 
-                // 表示の座標を求める
+                // 表示の座標を求める（dispForm の中央）
                 Point point = new Point();
-                point.X = dispForm.Width / 2;
-                point.Y = dispForm.Height / 2;
+                point.X = dispForm.Left + dispForm.Width / 2 - fm.Width / 2;
+                point.Y = dispForm.Top + dispForm.Height / 2 - fm.Height / 2;
                 fm.Location = point;
 
                 fm.Owner = dispForm;

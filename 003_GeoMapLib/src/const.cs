@@ -14,7 +14,7 @@ namespace GeoMapLib
     public const int DATUM_WORLD = 1;
     public const int DATUM_TOKYO = 2;
 
-    public const long MAX_LONG = long.MinValue;
+    public const long MAX_LONG = long.MaxValue;
     public const double MAX_DOUBLE = double.MaxValue;
   }
 }

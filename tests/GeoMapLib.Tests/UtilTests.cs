@@ -42,6 +42,7 @@ namespace GeoMapLib.Tests
             long lmin = 0, lmax = 0;
             Util.getMinMax(new long[] { 5, 9, -4 }, ref lmin, ref lmax);
             Assert.Equal(new long[] { -4, 9 }, new[] { lmin, lmax });
+            Assert.Equal(long.MaxValue, Const.MAX_LONG);
 
             var a = new[] { "a", "b", "c" };
             Assert.Equal(0, Util.insertArray(ref a, 1));
@@ -57,7 +58,8 @@ namespace GeoMapLib.Tests
         public void NumbersAnglesAndFullWidthTextAreConverted()
         {
             Assert.Equal(-12500, Util.parseDouble("-12.5e3"));
-            Assert.Equal(double.MaxValue, Util.parseDouble("12.5m"));
+            Assert.Equal(12.5, Util.parseDouble("12.5m"));
+            Assert.Equal(double.MaxValue, Util.parseDouble("m12"));
             Util.deg2dms(35.681236, out int deg, out int min, out double sec);
             Assert.Equal(new[] { 35, 40 }, new[] { deg, min });
             Assert.Equal(52.4496, sec, 1e-9);
