@@ -131,7 +131,7 @@ namespace GeoMapLib
             }
         }
 
-        public clsFeatureTable(string filePath)
+        public clsFeatureTable(string filePath) : this()   // 読めなければ空の表
         {
             load(filePath);
         }
@@ -354,7 +354,7 @@ namespace GeoMapLib
         {
             try
             {
-                m_numAttributes = m_attributeNames.Length;
+                m_numAttributes = (m_attributeNames == null ? 0 : m_attributeNames.Length);
                 resize();
                 setMinMax();
                 if (hasTimeInfo) setStartEndTime();
@@ -589,9 +589,10 @@ namespace GeoMapLib
         /// <returns>0: 保存成功， -1: 保存失敗</returns>
         public int save(string filePath)
         {
+            FileStream fs = null;
             try
             {
-                FileStream fs = new FileStream(filePath, FileMode.Create, FileAccess.Write);
+                fs = new FileStream(filePath, FileMode.Create, FileAccess.Write);
                 BinaryFormatter bf = new BinaryFormatter();
                 bf.Serialize(fs, this);
                 fs.Close();
@@ -599,6 +600,7 @@ namespace GeoMapLib
             }
             catch (Exception ex)
             {
+                if (fs != null) fs.Close();
                 Util.MsgBox(ex.ToString());
                 return -1;
             }
@@ -612,9 +614,10 @@ namespace GeoMapLib
         /// <returns>0: 読み込み成功， -1: 読み込み失敗</returns>
         public int load(string filePath)
         {
+            FileStream fs = null;
             try
             {
-                FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
+                fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                 BinaryFormatter bf = new BinaryFormatter();
                 bf.Binder = new clsGeoLinesBinder();
                 clsFeatureTable table = (clsFeatureTable)bf.Deserialize(fs);
@@ -638,6 +641,7 @@ namespace GeoMapLib
             }
             catch (Exception ex)
             {
+                if (fs != null) fs.Close();
                 Util.MsgBox(ex.ToString());
                 return -1;
             }
@@ -752,7 +756,7 @@ namespace GeoMapLib
                 for (int i = 0; i < m_numRecords; i++)
                 {
                     clsRecord rec = m_records[i];
-                    string s = rec.attributes[columnIndex];
+                    string s = rec.attributes[columnIndex] ?? "";   // 空のセル (null) は "" として比べる（getAttributes と同じ）
                     if (numeric)
                     {
                         if (!double.TryParse(s, out num)) continue;
@@ -852,11 +856,11 @@ namespace GeoMapLib
                     string v = "";
                     if (searchMode == enumSearchMode.Min)
                     {
-                        if (numeric) v = min.ToString(); else v = minStr;
+                        if (numeric) v = min.ToString("R"); else v = minStr;   // "R": 読み戻して同じ値になる桁数
                     }
                     else
                     {
-                        if (numeric) v = max.ToString(); else v = maxStr;
+                        if (numeric) v = max.ToString("R"); else v = maxStr;
                     }
                     return search(columnIndex, v, enumSearchMode.Equal, numeric);
                 }

@@ -72,7 +72,7 @@ namespace GeoMapLib
     public clsFieldIcons Clone()
     {
       clsFieldIcons clone = new clsFieldIcons();
-      clone.m_fieldName = string.Copy(m_fieldName);
+      clone.m_fieldName = (m_fieldName == null ? null : string.Copy(m_fieldName));
       clone.m_numFiledValues = m_numFiledValues;
       clone.m_fieldValues = new string[m_numFiledValues];
       clone.m_iconNames = new string[m_numFiledValues];

@@ -201,6 +201,7 @@ namespace GeoMapLib
         long startTime = 0;
         long endTime = 0;
         double distance = 0;
+        bool first = true;         // 点のある最初の線で初期化する
 
         for (int i = 0; i < m_numLines; i++)
         {
@@ -211,8 +212,9 @@ namespace GeoMapLib
 
           int numPoints = line.numPoints;
 
-          if (i == 0)
+          if (first)
           {
+            first = false;
             minLat = line.minY;
             minLon = line.minX;
             maxLat = line.maxY;
@@ -260,12 +262,13 @@ namespace GeoMapLib
     // ------------------------------------------------------------------ ファイルに保存する[save]
     public int save(string filePath)                   // (I) ファイルパス
     {
+      FileStream stream = null;
       try
       {
         if (m_startTime < new DateTime(1))
           setFields();
 
-        FileStream stream = new FileStream(filePath,FileMode.Create, FileAccess.Write);
+        stream = new FileStream(filePath,FileMode.Create, FileAccess.Write);
         BinaryFormatter formatter = new BinaryFormatter();
         formatter.Serialize(stream, this);
         stream.Close();
@@ -273,6 +276,7 @@ namespace GeoMapLib
       }
       catch (Exception e)
       {
+        if (stream != null) stream.Close();
         Util.MsgBox(e.ToString());
         return -1;
       }
@@ -282,9 +286,10 @@ namespace GeoMapLib
     // ------------------------------------------------------------------ ファイルから読み込む[load]
     public int load(string filePath)                   // (I) ファイルパス
     {
+      FileStream stream = null;
       try
       {
-        FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
+        stream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
         BinaryFormatter formatter = new BinaryFormatter();
         formatter.Binder = new clsGeoLinesBinder();
         clsGeoLines line = (clsGeoLines)formatter.Deserialize(stream);
@@ -305,6 +310,7 @@ namespace GeoMapLib
       }
       catch (Exception e)
       {
+        if (stream != null) stream.Close();
         Util.MsgBox(e.ToString());
         return -1;
       }

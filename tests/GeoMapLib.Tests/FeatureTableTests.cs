@@ -56,6 +56,12 @@ namespace GeoMapLib.Tests
             Assert.Equal(TrackTests.T0, table.startTime);
             Assert.Equal(TrackTests.T0.AddHours(1).AddMinutes(1), table.endTime);
 
+            // 線から作った表（属性名なし）からも選んだレコードの表ができ、範囲と時刻が付く
+            clsFeatureTable one = null;
+            Assert.Empty(Dialogs.Answer(() => one = table.getSelectedFeatureTable(new[] { false, true })));
+            Assert.Equal(new clsFeatureTable(new[] { tracks[1] }, 3, Color.Red).minMax, one.minMax);
+            Assert.Equal(TrackTests.T0, one.startTime);
+
             string dir = Shapes.TempDir(), path = Path.Combine(dir, "table.bin");
             Assert.Equal(0, table.save(path));
             var loaded = new clsFeatureTable(path);
@@ -97,6 +103,10 @@ namespace GeoMapLib.Tests
             Assert.Null(table.search(3, "01", Mode.Equal, false));
             Assert.Null(table.search(1, "多い", Mode.Equal, true));
             Assert.Null(table.search(1, "1", Mode.Contains, true));
+
+            // 空のセル (null) は "" として比べる
+            table.add(new[] { null, "1", "13" }, null);
+            Assert.Empty(Dialogs.Answer(() => Assert.Equal(new[] { 1, 2, 3 }, table.search(0, "幌", Mode.NotContains, false))));
         }
 
         [Fact]
