@@ -135,6 +135,12 @@ namespace shapeMove
                 {
                     int srcP = i * space;
                     clsPoints[] points = records[srcP].points;
+                    // A record without a shape (a null record) gives no sample.
+                    if (points == null)
+                    {
+                        dstPoint[i].x = double.NaN;
+                        continue;
+                    }
                     // Only the first part of the record is used, and its center becomes the
                     // local-coordinate side of the pair.
                     clsPoints point0 = points[0];

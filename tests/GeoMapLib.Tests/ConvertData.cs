@@ -36,11 +36,12 @@ namespace GeoMapLib.Tests
             islandLocal = toLocal(islandPlane);
         }
 
-        /// <summary>入力 Shapeファイルを書く。fields の名前で属性列を作る</summary>
+        /// <summary>入力 Shapeファイルを書く。fields の名前で属性列を作り、最後に図形の無いレコードを置く</summary>
         public void WriteShape(string path, string[] fields, string projection)
         {
             var records = Enumerable.Range(0, NumParcels).Select(i =>
-                Shapes.Polygon(local[i], new[] { (i + 1).ToString(), "千代田区", "丸の内", "一丁目", "", (i + 1) + "番", "1" })).ToArray();
+                Shapes.Polygon(local[i], new[] { (i + 1).ToString(), "千代田区", "丸の内", "一丁目", "", (i + 1) + "番", "1" }))
+                .Concat(new[] { Shapes.Polygon(null, "13", "千代田区", "丸の内", "一丁目", "", "13番", "1") }).ToArray();
             var island = Shapes.Polygon(islandLocal).points[0];
             var first = records[0];
             first.points = new[] { first.points[0], island };

@@ -64,7 +64,8 @@ namespace GeoMapLib.Tests
             Assert.Equal(new[] { "ファイル変換が正常に終了しました。" }, messages);
             clsShapeFile.clsRecord[] records = null;
             clsShapeFile.stFieldInfo[] fields = null;
-            Assert.Equal(ConvertData.NumParcels, clsShapeFile.readAllRecords(output, ref records, false, ref fields));
+            Assert.Equal(ConvertData.NumParcels + 1, clsShapeFile.readAllRecords(output, ref records, false, ref fields));
+            Assert.Equal(clsShapeFile._NULL_SHAPE, records[ConvertData.NumParcels].type);
             for (int i = 0; i < ConvertData.NumParcels; i++)
             {
                 var points = records[i].points[0].points;
