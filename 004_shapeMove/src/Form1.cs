@@ -300,11 +300,7 @@ namespace shapeMove
                 {
                     ret = inShp.readRecord(out record);
                     if (ret < 0)
-                    {
-                        inShp.close();
-                        outShp.close();
                         return (-1);
-                    }
 
                     clsPoints[] points = record.points;
                     // Every part (an island or a hole as well as the outline) is moved, and the
@@ -344,11 +340,7 @@ namespace shapeMove
 
                     ret = outShp.writeRecord(ret, record);
                     if (ret < 0)
-                    {
-                        inShp.close();
-                        outShp.close();
                         return (-1);
-                    }
                 }
                 outShp.writeDbfEof();
                 // The headers are rewritten with the transformed extent. The dbf record count
@@ -372,10 +364,14 @@ namespace shapeMove
             }
             catch (Exception exception)
             {
-                inShp.close();
-                outShp.close();
                 MessageBox.Show(exception.ToString());
                 return -100;
+            }
+            finally
+            {
+                // A failed record or an exception must not leave either shapefile open.
+                inShp.close();
+                outShp.close();
             }
         }
 
