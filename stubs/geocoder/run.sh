@@ -18,7 +18,7 @@ work=$(mktemp -d)
 trap 'kill $server 2>/dev/null; rm -rf "$work"' EXIT
 
 # shapeMove の写しを作り、その設定の接続先だけをこのマシンの代役に向ける
-cp -r "$root/004_shapeMove/bin/Debug/net48/." "$work/"
+cp -r "$root/shapeMove/bin/Debug/net48/." "$work/"
 sed -i -e "s#https://map.yahooapis.jp#http://127.0.0.1:$port#" \
        -e "s#https://maps.googleapis.com#http://127.0.0.1:$port#" "$work/shapeMove.exe.config"
 if [ -n "${DISPLAY:-}" ]; then
