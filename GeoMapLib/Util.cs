@@ -492,10 +492,10 @@ namespace GeoMapLib
             byte[] postDataBytes;
             Stream reqStream;
             NetworkCredential nc;
-            WebResponse ret = null;
+            WebResponse res = null;
             Stream resStream;
             StreamReader sr;
-            string reqString;           
+            string resString;           
             string messageString;
             
             try
@@ -533,9 +533,9 @@ namespace GeoMapLib
                 }
 
                 // レスポンスを作る
-                ret = req.GetResponse();
+                res = req.GetResponse();
 
-                resStream = ret.GetResponseStream();
+                resStream = res.GetResponseStream();
 
                 // 文字列を読むストリームを作る
                 if (readEncoding == null)
@@ -543,12 +543,12 @@ namespace GeoMapLib
                 else
                     sr = new StreamReader(resStream, readEncoding);
 
-                reqString = sr.ReadToEnd();// 読み込む文字列
+                resString = sr.ReadToEnd();// 読み込む文字列
                 sr.Close();
 
                 resStream.Close();
 
-                return reqString;
+                return resString;
             }
             catch (WebException e)
             {
@@ -575,7 +575,7 @@ namespace GeoMapLib
             finally
             {
                 // 読み込みの途中で失敗しても応答（と接続）を閉じる
-                if (ret != null) ret.Close();
+                if (res != null) res.Close();
             }
         }
 
@@ -716,9 +716,9 @@ namespace GeoMapLib
                 = new DESCryptoServiceProvider();
 
             // キーをバイト配列に変換
-            byte[] keyMD5Bytes = System.Text.Encoding.UTF8.GetBytes(key);
-            des.Key = ResizeBytesArray(keyMD5Bytes, des.Key.Length);
-            des.IV = ResizeBytesArray(keyMD5Bytes, des.IV.Length);
+            byte[] keyBytes = System.Text.Encoding.UTF8.GetBytes(key);
+            des.Key = ResizeBytesArray(keyBytes, des.Key.Length);
+            des.IV = ResizeBytesArray(keyBytes, des.IV.Length);
 
             // 暗号化
             MemoryStream ms = new MemoryStream();
@@ -747,10 +747,10 @@ namespace GeoMapLib
 
             //共有キーと初期化ベクタを決める
             //キーは必ず8バイトなので、Encryptと同じようにbyte型配列をResizeする
-            byte[] keyMD5Bytes
+            byte[] keyBytes
                 = System.Text.Encoding.UTF8.GetBytes(key);
-            des.Key = ResizeBytesArray(keyMD5Bytes, des.Key.Length);
-            des.IV = ResizeBytesArray(keyMD5Bytes, des.IV.Length);
+            des.Key = ResizeBytesArray(keyBytes, des.Key.Length);
+            des.IV = ResizeBytesArray(keyBytes, des.IV.Length);
 
             //復号化
             byte[] encBytes

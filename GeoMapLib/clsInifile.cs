@@ -57,7 +57,7 @@ namespace GeoMapLib
             try
             {
                 System.Text.StringBuilder value = new System.Text.StringBuilder(1024);
-                uint res = GetPrivateProfileString(section, key, defaultStr, value, (uint)value.Capacity, m_filepath);
+                GetPrivateProfileString(section, key, defaultStr, value, (uint)value.Capacity, m_filepath);
                 return value.ToString();
             }
             catch (Exception)
@@ -76,10 +76,7 @@ namespace GeoMapLib
         /// <returns></returns>
         public int setValue(string section, string key, string value)
         {
-            int res = 0;
-            res = WritePrivateProfileString(section, key, value, m_filepath);
-
-            return res;
+            return WritePrivateProfileString(section, key, value, m_filepath);
         }
 
         /// <summary>
@@ -88,7 +85,7 @@ namespace GeoMapLib
         private void ReadIniFile()
         {
             StreamReader sr = null;
-            string tmp = null;
+            string line = null;
             try
             {
                 //ファイルの存在チェック
@@ -103,8 +100,8 @@ namespace GeoMapLib
                 //iniファイルの終わりまで一行ずつ読み込む
                 while (true)
                 {
-                    tmp = sr.ReadLine();
-                    if (tmp == null)
+                    line = sr.ReadLine();
+                    if (line == null)
                     {
                         break;
                     }

@@ -142,20 +142,20 @@ namespace GeoMapLib
                 if (m_ApopMode == 2)
                     pwd = "A " + pwd;
 
-                Object num = null;
-                num = m_basp21.RcvMail(serverName, m_userId, pwd,
+                Object rtrStat = null;
+                rtrStat = m_basp21.RcvMail(serverName, m_userId, pwd,
                      "STAT", m_saveDir);
-                if (num == null)
+                if (rtrStat == null)
                     return -2;
-                if (!num.GetType().IsArray)
+                if (!rtrStat.GetType().IsArray)
                 {
-                    MessageBox.Show("メール受信エラー：" + num);
+                    MessageBox.Show("メール受信エラー：" + rtrStat);
                     return -1;
                 };
-                Object[] castNnum = (Object[])num;
-                string[] nnum = ((string)castNnum[0]).Split(' ');
-                int rtrMailNum = int.Parse(nnum[0]);
-                int mailSize = int.Parse(nnum[1]);
+                Object[] castStat = (Object[])rtrStat;
+                string[] stat = ((string)castStat[0]).Split(' ');
+                int rtrMailNum = int.Parse(stat[0]);
+                int mailSize = int.Parse(stat[1]);
                 return rtrMailNum;
             }
             catch (Exception ex)
@@ -282,20 +282,20 @@ namespace GeoMapLib
             {
                 string ritems = "subject:to:from:date:";  //ルーチン内で格納するヘッダ情報を羅列(固定)
                 //データファイル出力先フォルダ
-                string attachedFile = m_saveDir;
-                System.IO.Directory.CreateDirectory(attachedFile);
+                string attachedDir = m_saveDir;
+                System.IO.Directory.CreateDirectory(attachedDir);
 
                 //ファイル読み込み
-                Object rtrMail = m_basp21.ReadMail(fileName, ritems, attachedFile);
+                Object rtrMail = m_basp21.ReadMail(fileName, ritems, attachedDir);
                 if (rtrMail == null)
                     return -1;
                 if (rtrMail is Array)
                 {
                     Object[] castRtrMail = (Object[])rtrMail;
-                    int numOfMail = castRtrMail.Length;
+                    int numOfItems = castRtrMail.Length;
 
                     int attachedNum = 0;
-                    for (int i = 0; i < numOfMail; i++)
+                    for (int i = 0; i < numOfItems; i++)
                     {
                         string items = (string)castRtrMail[i];
                         if (items.IndexOf("To:") == 0)    //ヘッダ
@@ -465,10 +465,10 @@ namespace GeoMapLib
                 if (!string.IsNullOrEmpty(replyTo))
                     mailTo += "\treply-to\t" + replyTo;
 
-                string userId = addressFrom;
+                string mailFrom = addressFrom;
                 if (1 <= m_sendAuthType && m_sendAuthType <= 3)
                 {
-                    userId = userId + "\t" + m_userId + ":" + m_password;
+                    mailFrom = mailFrom + "\t" + m_userId + ":" + m_password;
                     string secklev;
                     switch (m_sendAuthType)
                     {
@@ -485,7 +485,7 @@ namespace GeoMapLib
                             secklev = "PLAIN";
                             break;
                     }
-                    userId = userId + "\t" + secklev;
+                    mailFrom = mailFrom + "\t" + secklev;
                 }
 
                 string sendFiles = "";
@@ -502,7 +502,7 @@ namespace GeoMapLib
 
                 string rtnStr;
 
-                rtnStr = m_basp21.SendMail(serverName, mailTo, userId, subject, body, sendFiles);
+                rtnStr = m_basp21.SendMail(serverName, mailTo, mailFrom, subject, body, sendFiles);
                 if (rtnStr != "")
                 {
                     m_lastError = rtnStr;

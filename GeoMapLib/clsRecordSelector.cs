@@ -116,13 +116,13 @@ namespace GeoMapLib
         bool[] isDate=null;
         if (numConditions > 0)
         {
-          Regex regex1 = new Regex("^[0-9]+/[0-9]+/[0-9]+[0-9: ]*$");     //  日付時刻？（日付と時刻の間は空白）
+          Regex dateRegex = new Regex("^[0-9]+/[0-9]+/[0-9]+[0-9: ]*$");     //  日付時刻？（日付と時刻の間は空白）
           isDate = new bool[numConditions];
           for (int i = 0; i < numConditions; i++)
           {
             stSelectCondition cond = conditions[i];
             string hanStr = Util.getHankakuString(cond.value);      // 半角文字にして
-            Match match = regex1.Match(hanStr);
+            Match match = dateRegex.Match(hanStr);
             isDate[i] = match.Success;
             if (match.Success)
             {
@@ -206,10 +206,10 @@ namespace GeoMapLib
             {
               if (row.Cells[m_latColumnIndex].Value != null)
               {
-                string[] arr = row.Cells[m_latColumnIndex].Value.ToString().Split(m_latLonDelimiter);
-                if (arr.Length < 2 ||
-                    !double.TryParse(arr[0], out lat) ||
-                    !double.TryParse(arr[1], out lon))
+                string[] latLon = row.Cells[m_latColumnIndex].Value.ToString().Split(m_latLonDelimiter);
+                if (latLon.Length < 2 ||
+                    !double.TryParse(latLon[0], out lat) ||
+                    !double.TryParse(latLon[1], out lon))
                 {
                   lat = 90.0;
                 }

@@ -293,20 +293,20 @@ namespace GeoMapLib {
 
 				byte dt;
 				int ix;
-				bool start;
+				bool matched;
 
 				//Search start pattern
 				if (startData != null) {
 					while (true) {
 						if (m_port.ReadByte() == startData[0]) {
-							start = true;
+							matched = true;
 							for (ix = 1; ix < startData.Length; ix++) {
 								if (m_port.ReadByte() != startData[ix]) {
-									start = false;
+									matched = false;
 									break;
 								}
 							}
-							if (start) break;
+							if (matched) break;
 						}
 					}
 				}
@@ -325,15 +325,15 @@ namespace GeoMapLib {
 
 					//FIRST CHARRACTER OF THE END PATTERN WAS RECEIVED
 					while (true) {
-						start = true;
+						matched = true;
 						for (ix = 1; ix < endData.Length; ix++) {
 							if ((dt = (byte)m_port.ReadByte()) != endData[ix]) {
-								start = false;
+								matched = false;
 								break;
 							}
 						}
 						//ALL CHARRACTERS OF THE END PATTERN WERE RECEIVED
-						if (start) break;
+						if (matched) break;
 						//DOESN'T MATCH END PATTERN
 						if (recvIx + ix + 100 > buffSize) {
 							buffSize += 10000;
@@ -343,7 +343,7 @@ namespace GeoMapLib {
 						recvIx += ix;
 						if (dt != endData[0]) break;
 					}
-					if (start) break;
+					if (matched) break;
 
 					buffer[recvIx++] = dt;
 				}
