@@ -69,7 +69,6 @@ namespace shapeMove
                 string outFilePath = GeoMapLib.Util.getSaveFilePath("", folderPath, "*.*|*.*");
                 if (outFilePath == "")
                     return;
-                clsShapeFile shpFile = new clsShapeFile();
                 clsShapeFile.clsRecord[] records = new clsShapeFile.clsRecord[0];
                 int numRecords = clsShapeFile.readAllRecords(inFilePath, ref records, false, ref fieldInfos);
                 if (numRecords < 0)
@@ -102,9 +101,9 @@ namespace shapeMove
                     MessageBox.Show("Shape File：Zone Number リードエラー");
                     return;
                 }
-                int numFieldsFV = fieldInfos.Length;
+                int numFields = fieldInfos.Length;
                 int namePos = -1;
-                for (int i = 0; i < numFieldsFV; i++)
+                for (int i = 0; i < numFields; i++)
                 {
                     // The address is read from this column and the five after it, so the match
                     // fixes where the address fields start.
@@ -130,7 +129,7 @@ namespace shapeMove
                 stXY[] srcPoint = new stXY[numPoints];
                 stXY[] dstPoint = new stXY[numPoints];
 
-                int index = 0;
+                int numAccepted = 0;
                 for (int i = 0; i < numPoints; i++)
                 {
                     int srcP = i * space;
@@ -193,8 +192,8 @@ namespace shapeMove
                         }
                         // Both services must agree within 0.0001 degrees in latitude and in
                         // longitude, otherwise the sample is dropped.
-                        double util = 0.0001;
-                        if (Math.Abs(lat2 - lat1) > util || Math.Abs(lon2 - lon1) > util)
+                        double tolerance = 0.0001;
+                        if (Math.Abs(lat2 - lat1) > tolerance || Math.Abs(lon2 - lon1) > tolerance)
                         {
                             dstPoint[i].x = double.NaN;
                             continue;
@@ -214,21 +213,21 @@ namespace shapeMove
                         // the source (x, y) onto (planeY, planeX).
                         dstPoint[i].x = planeY;
                         dstPoint[i].y = planeX;
-                        // index counts the accepted pairs and sets the row count of the matrices
+                        // numAccepted counts the accepted pairs and sets the row count of the matrices
                         // built below.
-                        index++;
+                        numAccepted++;
                     }
                 }
                 // Fitting an affine transform needs at least three reference points.
-                if (index < 3)
+                if (numAccepted < 3)
                 {
                     MessageBox.Show("有効な参照点の検索ができません。");
                     return;
                 }
                 // Each accepted pair becomes one row: x holds local coordinates and y holds plane
                 // coordinates, and both keep the sample order.
-                Matrix<double> x = Matrix<double>.Build.Dense(index, 2);
-                Matrix<double> y = Matrix<double>.Build.Dense(index, 2);
+                Matrix<double> x = Matrix<double>.Build.Dense(numAccepted, 2);
+                Matrix<double> y = Matrix<double>.Build.Dense(numAccepted, 2);
                 int cnt = 0;
                 for (int i = 0; i < numPoints; i++)
                 {
@@ -307,35 +306,35 @@ namespace shapeMove
                     // record's extent covers all of them.
                     for (int p = 0; p < record.numParts; p++)
                     {
-                        clsPoints point0 = points[p];
+                        clsPoints part = points[p];
 
-                        for (int j = 0; j < point0.numPoints; j++)
+                        for (int j = 0; j < part.numPoints; j++)
                         {
-                            stXY point = point0.points[j];
+                            stXY point = part.points[j];
                             // Appending a 1 turns the point into [x y 1], so the third row of the
                             // matrix acts as the translation.
                             Matrix<double> m1 = Matrix<double>.Build.DenseOfArray(new double[,] { { point.x, point.y } });
                             Matrix<double> m1T = m1.Append(Matrix<double>.Build.Dense(m1.RowCount, 1, 1.0));
                             Matrix<double> m2 = m1T * matrix;
-                            point0.points[j].x = m2.At(0, 0);
-                            point0.points[j].y = m2.At(0, 1);
+                            part.points[j].x = m2.At(0, 0);
+                            part.points[j].y = m2.At(0, 1);
 
                         }
                         // The bounds are recomputed after the vertices move, because each record and
                         // the file header both store an extent.
-                        point0.calcCenterMinMax();
-                        if (xMin > point0.minX)
-                            xMin = point0.minX;
-                        if (yMin > point0.minY)
-                            yMin = point0.minY;
-                        if (xMax < point0.maxX)
-                            xMax = point0.maxX;
-                        if (yMax < point0.maxY)
-                            yMax = point0.maxY;
-                        record.xMax = p == 0 ? point0.maxX : Math.Max(record.xMax, point0.maxX);
-                        record.xMin = p == 0 ? point0.minX : Math.Min(record.xMin, point0.minX);
-                        record.yMax = p == 0 ? point0.maxY : Math.Max(record.yMax, point0.maxY);
-                        record.yMin = p == 0 ? point0.minY : Math.Min(record.yMin, point0.minY);
+                        part.calcCenterMinMax();
+                        if (xMin > part.minX)
+                            xMin = part.minX;
+                        if (yMin > part.minY)
+                            yMin = part.minY;
+                        if (xMax < part.maxX)
+                            xMax = part.maxX;
+                        if (yMax < part.maxY)
+                            yMax = part.maxY;
+                        record.xMax = p == 0 ? part.maxX : Math.Max(record.xMax, part.maxX);
+                        record.xMin = p == 0 ? part.minX : Math.Min(record.xMin, part.minX);
+                        record.yMax = p == 0 ? part.maxY : Math.Max(record.yMax, part.maxY);
+                        record.yMin = p == 0 ? part.minY : Math.Min(record.yMin, part.minY);
                     }
 
                     ret = outShp.writeRecord(ret, record);
@@ -393,12 +392,12 @@ namespace shapeMove
                     // JSONデータ取得
                     string json = wc.DownloadString(url);
                     JObject jsonObj = JObject.Parse(json);
-                    JArray infoObj1 = (JArray)jsonObj["Feature"];
+                    JArray features = (JArray)jsonObj["Feature"];
 
-                    if (infoObj1.Count == 0)
+                    if (features.Count == 0)
                         return matchLevel;
 
-                    int.TryParse((string)infoObj1[0]["Property"]["AddressMatchingLevel"], out matchLevel);
+                    int.TryParse((string)features[0]["Property"]["AddressMatchingLevel"], out matchLevel);
                     // Coordinates arrive as one "lon,lat" string, so index 0 is longitude and
                     // index 1 is latitude.
                     string[] geo = ((string)jsonObj["Feature"][0]["Geometry"]["Coordinates"]).Split(',');
@@ -431,13 +430,13 @@ namespace shapeMove
                     // JSONデータ取得
                     string json = wc.DownloadString(url);
                     JObject jsonObj = JObject.Parse(json);
-                    JArray infoObj1 = (JArray)jsonObj["results"];
+                    JArray results = (JArray)jsonObj["results"];
 
-                    if (infoObj1.Count == 0)
+                    if (results.Count == 0)
                         return matchLevel;
 
-                    string sLat = (string)infoObj1[0]["geometry"]["location"]["lat"];
-                    string sLon = (string)infoObj1[0]["geometry"]["location"]["lng"];
+                    string sLat = (string)results[0]["geometry"]["location"]["lat"];
+                    string sLon = (string)results[0]["geometry"]["location"]["lng"];
                     double.TryParse(sLon, out lon);
                     double.TryParse(sLat, out lat);
                     matchLevel = 6;
@@ -463,11 +462,10 @@ namespace shapeMove
             {
                 if (zoneNumber < 1 || zoneNumber > 19)
                     return -1;
-                clsGaussKruger clsGauss = new clsGaussKruger(0);
+                clsGaussKruger gaussKruger = new clsGaussKruger(0);
                 double x0 = zoneOrigin[zoneNumber - 1, 1];
                 double y0 = zoneOrigin[zoneNumber - 1, 0];
-                int ret = clsGauss.latlon2xy(x0, y0, 0.9999, lat, lon, out x, out y);
-                return ret;
+                return gaussKruger.latlon2xy(x0, y0, 0.9999, lat, lon, out x, out y);
             }
             catch (Exception exception)
             {
@@ -491,9 +489,7 @@ namespace shapeMove
 
             // Example: if every destination point equals its source point plus (10, 20), M has
             // rows [1 0 0], [0 1 0] and [10 20 1], which is the form shapeCopy applies.
-            Matrix<double> result = en1.Inverse() * en2;
-
-            return result;
+            return en1.Inverse() * en2;
         }
 
         private void buttonTest_Click(object sender, EventArgs e)
