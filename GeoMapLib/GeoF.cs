@@ -88,11 +88,11 @@ namespace GeoMapLib
             {
                 clsGaussKruger myGauss = new clsGaussKruger(1);
 
-                double dfixXString = mDistance * Math.Cos(degree * (Math.PI / 180));
-                double dfixYString = mDistance * Math.Sin(degree * (Math.PI / 180));
+                double dfixX = mDistance * Math.Cos(degree * (Math.PI / 180));
+                double dfixY = mDistance * Math.Sin(degree * (Math.PI / 180));
 
                 myGauss.xy2latlon(centerLat, centerLon, 1,
-                                dfixYString, dfixXString, out lat, out lon);
+                                dfixY, dfixX, out lat, out lon);
 
                 return 0;
             }

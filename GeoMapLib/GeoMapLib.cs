@@ -497,7 +497,7 @@ namespace GeoMapLib
 	        for (int i = 1; i <= jt2; i++)
 	        {
 		        u[i+1] = b*u[i] - u[i-1];
-		        v[i] = (1.0f / (float)i - 4.0f * (float)i) * u[i];
+		        v[i] = (1.0f / i - 4.0f * i) * u[i];
 	        }
 
             double s = 0.0;
@@ -569,13 +569,13 @@ namespace GeoMapLib
                 int i;
                 for (i = 1; i <= jt; i++)
                 {
-                    c *= e[i] = n15 / (double)i - n;
-                    e[i + jt] = n15 / (double)(i + jt) - n;
+                    c *= e[i] = n15 / i - n;
+                    e[i + jt] = n15 / (i + jt) - n;
                 }
 
                 double s = Math.Sin(p);
                 double t = (1.0 - 1.0 / rf) * Math.Tan(p);
-                double u = (l - (double)lons[num] * 60.0) * s2r;
+                double u = (l - lons[num] * 60.0) * s2r;
                 double v = Math.Sin(u);
                 double w1 = Math.Cos(u);
                 double z = sinh(arctanh(s) - w * arctanh(w * s));
@@ -674,8 +674,8 @@ namespace GeoMapLib
 
                 for (i = 1; i <= jt; i++)
                 {
-                    c *= e[i] = n15 / (double)i - n;
-                    e[i + jt] = n15 / (double)(i + jt) - n;
+                    c *= e[i] = n15 / i - n;
+                    e[i + jt] = n15 / (i + jt) - n;
                 }
 
                 s = (x + m0 * Merid(c, e, 2 * ys[num] * 3600 * s2r)) / a0;
@@ -706,7 +706,7 @@ namespace GeoMapLib
                 }
 
                 s = (1.0 - 1.0 / rf) * Math.Tan(phi);
-                lmbd = (double)lons[num] * 60 + Math.Atan2(acs, ct) / s2r;	// Ellipsoidal
+                lmbd = lons[num] * 60 + Math.Atan2(acs, ct) / s2r;	// Ellipsoidal
                 lmbd = lmbd / 3600.0;	// 経度を秒から変換する
                 phi = phi / s2r / 3600;	// 緯度を秒から度に変換する
 

@@ -11,15 +11,15 @@ namespace GeoMapLib {
 		{
 			double s = 0;
 			double t = 0;
-			bool glCrossed = false;
+			bool crossed = false;
 			stXY crossP = new stXY();
 
-			int resSpCP = lineCrossPoint(a1, a2, b1, b2, ref s, ref t, ref crossP);
-			if (resSpCP == -1) return false;
+			int ret = lineCrossPoint(a1, a2, b1, b2, ref s, ref t, ref crossP);
+			if (ret == -1) return false;
 
 			// Determining if line segments cross
-			glCrossed = (s >= 0 && s <= 1) && (t >= 0 && t <= 1);
-			if (!glCrossed) {
+			crossed = (s >= 0 && s <= 1) && (t >= 0 && t <= 1);
+			if (!crossed) {
 				return false;
 			}
 			return true;
@@ -30,17 +30,17 @@ namespace GeoMapLib {
 		{
 			double s = 0;
 			double t = 0;
-			bool glCrossed = false;
+			bool crossed = false;
 			stXY crossP = new stXY();
 
-			int resSpCP = lineCrossPoint(a1, a2, b1, b2, ref s, ref t, ref crossP);
-			if (resSpCP == -1) return false;
+			int ret = lineCrossPoint(a1, a2, b1, b2, ref s, ref t, ref crossP);
+			if (ret == -1) return false;
 
 			// Determining if line segments cross
-			glCrossed = (s >= 0 && s <= 1) && (t >= 0 && t <= 1);
+			crossed = (s >= 0 && s <= 1) && (t >= 0 && t <= 1);
 			bool vertex = (s == 0 && t == 0) || (s == 0 && t == 1) || (s == 1 && t == 0) || (s == 1 && t == 1);
-			if (vertex) glCrossed = false;
-			return glCrossed;
+			if (vertex) crossed = false;
+			return crossed;
 		}
 
 		public static int lineCrossPoint(
@@ -170,9 +170,7 @@ namespace GeoMapLib {
 				pnt1IsDown = pnt2IsDown;
 			}
 
-			bool ret;
-			ret = (leftCrossCount != 0);
-			return ret;
+			return (leftCrossCount != 0);
 		}
 
 		public static bool pointIsInside(double x, double y, clsPoints polygon) {

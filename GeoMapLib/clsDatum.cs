@@ -143,7 +143,7 @@ namespace GeoMapLib {
 		}
 
 		public static clsLatlon xyz2LatLon(int datum, double x, double y, double z) {
-			clsLatlon retXYZ = new clsLatlon();
+			clsLatlon retLatLon = new clsLatlon();
 
 			double a;       // Major axis
 			double e2;      // Square of e
@@ -161,8 +161,8 @@ namespace GeoMapLib {
 				f = BESSEL.f;
 				break;
 			default:
-				retXYZ.err = -1;
-				return retXYZ;
+				retLatLon.err = -1;
+				return retLatLon;
 			}
 
 			double rlat;
@@ -195,12 +195,12 @@ namespace GeoMapLib {
 			lat2 = p * cosRLat + z * sinRLat;
 			M = a * Math.Sqrt(1.0 - e2 * sinRLat * sinRLat);
 
-			retXYZ.lat = rlat * RAD2DEG;
-			retXYZ.lon = rlon * RAD2DEG;
-			retXYZ.height = lat2 - M;
+			retLatLon.lat = rlat * RAD2DEG;
+			retLatLon.lon = rlon * RAD2DEG;
+			retLatLon.height = lat2 - M;
 
-			retXYZ.err = 0;
-			return retXYZ;
+			retLatLon.err = 0;
+			return retLatLon;
 		}
 	}
 }

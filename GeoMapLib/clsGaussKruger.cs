@@ -32,22 +32,22 @@ namespace GeoMapLib
 
           //以下の計算を簡素化するための係数の値
                 n = m_e2;
-                double NN = n * n;
-                double nNNN = NN * n;
-                double nNNNN = nNNN * n;
-                double nNNNNN = nNNNN * n;
+                double n2 = n * n;
+                double n3 = n2 * n;
+                double n4 = n3 * n;
+                double n5 = n4 * n;
 
-                m_A = 1 + (3.0 / 4) * n + (45.0 / 64) * NN + (175.0 / 256) * nNNN + (11025.0 / 16384) * nNNNN + (43659.0 / 65536) * nNNNNN;
+                m_A = 1 + (3.0 / 4) * n + (45.0 / 64) * n2 + (175.0 / 256) * n3 + (11025.0 / 16384) * n4 + (43659.0 / 65536) * n5;
 
-                m_B = (3.0 / 4) * n + (15.0 / 16) * NN + (525.0 / 512) * nNNN + (2205.0 / 2048) * nNNNN + (72765.0 / 65536) * nNNNNN;
+                m_B = (3.0 / 4) * n + (15.0 / 16) * n2 + (525.0 / 512) * n3 + (2205.0 / 2048) * n4 + (72765.0 / 65536) * n5;
 
-                m_C = (15.0 / 64) * NN + (105.0 / 256) * nNNN + (2205.0 / 4096) * nNNNN + (10395.0 / 16384) * nNNNNN;
+                m_C = (15.0 / 64) * n2 + (105.0 / 256) * n3 + (2205.0 / 4096) * n4 + (10395.0 / 16384) * n5;
 
-                m_D = (35.0 / 512) * nNNN + (315.0 / 2048) * nNNNN + (31185.0 / 131072) * nNNNNN;
+                m_D = (35.0 / 512) * n3 + (315.0 / 2048) * n4 + (31185.0 / 131072) * n5;
 
-                m_E = (315.0 / 16384) * nNNNN + (3465.0 / 65536) * nNNNNN;
+                m_E = (315.0 / 16384) * n4 + (3465.0 / 65536) * n5;
 
-                m_F = (693.0 / 131072) * nNNNNN;
+                m_F = (693.0 / 131072) * n5;
 
             }
             catch (Exception ex)
@@ -105,18 +105,18 @@ namespace GeoMapLib
           //原点の経度からの経度差
                 lambda -= lambda0;
 
-                double heibei;  //[m]
+                double meridianArc;  //[m]
                 double sinPhi = Math.Sin(phi);
                 double cosPhi = Math.Cos(phi);
-                double cosaaPhi = cosPhi * cosPhi;  //cosの二乗項
-                double cosqqqqPhi = cosaaPhi * cosaaPhi;    //cosの四乗項
+                double cos2Phi = cosPhi * cosPhi;  //cosの二乗項
+                double cos4Phi = cos2Phi * cos2Phi;    //cosの四乗項
 
                 //tanの二乗 tanの四乗項
-                double tann2Phi = Math.Tan(phi);
-                double tan2Phi = tann2Phi * tann2Phi;
+                double tanPhi = Math.Tan(phi);
+                double tan2Phi = tanPhi * tanPhi;
                 double tan4Phi = tan2Phi * tan2Phi;
 
-                double eta2 = m_e2 * cosaaPhi / (1 - m_e2);
+                double eta2 = m_e2 * cos2Phi / (1 - m_e2);
                 double eta4 = eta2 * eta2;
                 double g = m_radius / Math.Sqrt(1 - m_e2 * sinPhi * sinPhi);
 
@@ -126,21 +126,21 @@ namespace GeoMapLib
                 double CosPhiLambdaX2;
                 //cos(φ)*Δλの四乗項
                 double CosPhiLambdaX4;
-                CosPhiLambdaX2 = lambdaX2 * cosaaPhi;
+                CosPhiLambdaX2 = lambdaX2 * cos2Phi;
                 CosPhiLambdaX4 = CosPhiLambdaX2 * CosPhiLambdaX2;
 
                 //x=m0*{s(φ)+s-s(φ0)}を計算する
                 double fx;
-                heibei = MeridianLength(lat0 * DEG2RAD, phi);
-                double asd1 = CosPhiLambdaX2 * (5 - tan2Phi + 9 * eta2 + 4 * eta4) / 24;
-                double asd2 = CosPhiLambdaX4 * (61 - 58 * tan2Phi + tan4Phi + 270 * eta2 - 330 * eta2 * tan2Phi) / 720;
-                fx = m0 * (heibei + g * sinPhi * cosPhi * lambdaX2 * (0.5 + asd1 + asd2));
+                meridianArc = MeridianLength(lat0 * DEG2RAD, phi);
+                double term1 = CosPhiLambdaX2 * (5 - tan2Phi + 9 * eta2 + 4 * eta4) / 24;
+                double term2 = CosPhiLambdaX4 * (61 - 58 * tan2Phi + tan4Phi + 270 * eta2 - 330 * eta2 * tan2Phi) / 720;
+                fx = m0 * (meridianArc + g * sinPhi * cosPhi * lambdaX2 * (0.5 + term1 + term2));
 
                 //y=m0*N(φ)cos(φ)Δλ{1+ } 中の{ }内を計算
                 double fy;
-                asd1 = CosPhiLambdaX2 * (1 - tan2Phi + eta2) / 6;
-                asd2 = CosPhiLambdaX4 * (5 - 18 * tan2Phi + tan4Phi + 14 * eta2 - 58 * eta2 * tan2Phi) / 120;
-                fy = m0 * g * cosPhi * lambda * (1 + asd1 + asd2);
+                term1 = CosPhiLambdaX2 * (1 - tan2Phi + eta2) / 6;
+                term2 = CosPhiLambdaX4 * (5 - 18 * tan2Phi + tan4Phi + 14 * eta2 - 58 * eta2 * tan2Phi) / 120;
+                fy = m0 * g * cosPhi * lambda * (1 + term1 + term2);
 
                 x = fx;
                 y = fy;
@@ -167,62 +167,62 @@ double x, double y, out double lat, out double lon)
                 //クラスで指定された楕円体に従い、平面直角
                 //座標系(x,y)から緯度、経度を求める
 
-                double andomon0 = lon0 * DEG2RAD;  //lon0 -> andomon0
+                double lambda0 = lon0 * DEG2RAD;
                 double phi0 = lat0 * DEG2RAD;
                 // Mfを求める
-                double heibei = x / m0 + MeridianLength(0.0, phi0);
+                double meridianArc = x / m0 + MeridianLength(0.0, phi0);
                 // m0で割る
                 y /= m0;
 
                 //φの初期 の設定
                 //φf を算出
-                double ohei = phi0;//phi0 -> ohei
+                double phi = phi0;
 
-                while (Math.Abs((heibei - MeridianLength(0, ohei)) * Math.Pow(1 - m_e2 * Math.Sin(ohei) * Math.Sin(ohei), 1.5) / (m_radius * (1 - m_e2))) >= 0.0000000001)
+                while (Math.Abs((meridianArc - MeridianLength(0, phi)) * Math.Pow(1 - m_e2 * Math.Sin(phi) * Math.Sin(phi), 1.5) / (m_radius * (1 - m_e2))) >= 0.0000000001)
                 {
-                    ohei = ohei + (heibei - MeridianLength(0, ohei)) * Math.Pow(1 - m_e2 * Math.Sin(ohei) * Math.Sin(ohei), 1.5) / (m_radius * (1 - m_e2));
+                    phi = phi + (meridianArc - MeridianLength(0, phi)) * Math.Pow(1 - m_e2 * Math.Sin(phi) * Math.Sin(phi), 1.5) / (m_radius * (1 - m_e2));
                 }
 
                 // φf
-                double fei = ohei;
+                double phiF = phi;
 
                 //φfに関する三角関数を算出しておく
                 double sinf;
                 double cosf;
-                sinf = Math.Sin(fei);
-                cosf = Math.Cos(fei);
+                sinf = Math.Sin(phiF);
+                cosf = Math.Cos(phiF);
 
 
                 //φfの関数
                 double t= Math.Sqrt(1 - m_e2 * sinf * sinf);
                 double W = t / m_radius;
                 double M = m_radius * (1 - m_e2) / (t * t * t);
-                double n = Math.Cos(fei) * Math.Cos(fei) * m_e2 / (1 - m_e2);
-                double computedfei = Math.Tan(fei);
-                double computedfei2 = computedfei * computedfei;
-                double tan4fei = computedfei2 * computedfei2;
+                double n = Math.Cos(phiF) * Math.Cos(phiF) * m_e2 / (1 - m_e2);
+                double tanPhiF = Math.Tan(phiF);
+                double tan2PhiF = tanPhiF * tanPhiF;
+                double tan4PhiF = tan2PhiF * tan2PhiF;
 
-                double VII = y * W;
-                double VII_2 = VII * VII;
-                double VII_4 = VII_2 * VII_2;
+                double yW = y * W;
+                double yW2 = yW * yW;
+                double yW4 = yW2 * yW2;
 
                 ////計算　緯度
-                double asd;
-                asd = -VII_2 * (5 + 3 * computedfei2 + n - 9 * computedfei2 * n) / 12;
-                double asd2;
-                asd2 = VII_4 * (61 + 90 * computedfei2 + 45 * tan4fei) / 360;
+                double term1;
+                term1 = -yW2 * (5 + 3 * tan2PhiF + n - 9 * tan2PhiF * n) / 12;
+                double term2;
+                term2 = yW4 * (61 + 90 * tan2PhiF + 45 * tan4PhiF) / 360;
 
            //緯度[rad]
-                lat = fei - y * VII * Math.Tan(fei) * (1 + asd + asd2) / 2 / M;
+                lat = phiF - y * yW * Math.Tan(phiF) * (1 + term1 + term2) / 2 / M;
 
 
                 ////計算　経度
 
-                asd = -VII_2 * (1 + 2 * computedfei2 + n) / 6;
-                asd2 = VII_4 * (5 + 28 * computedfei2 + 24 * tan4fei) / 120;
+                term1 = -yW2 * (1 + 2 * tan2PhiF + n) / 6;
+                term2 = yW4 * (5 + 28 * tan2PhiF + 24 * tan4PhiF) / 120;
 
 
-                lon = (double)(andomon0 + (VII / Math.Cos(fei)) * (1 + asd + asd2));
+                lon = lambda0 + (yW / Math.Cos(phiF)) * (1 + term1 + term2);
 
 
                 //ラジアンを度に変換する

@@ -145,7 +145,7 @@ namespace GeoMapLib
                         out x,
                         out y);
 
-	            return (object)ret;
+	            return ret;
 
             }
             catch (System.Exception ex)
@@ -182,7 +182,7 @@ namespace GeoMapLib
                         out lat,
                         out lon);
 
-	            return (object)ret;
+	            return ret;
 
             }
             catch (System.Exception ex)
