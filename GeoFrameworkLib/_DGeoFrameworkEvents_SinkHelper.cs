@@ -78,11 +78,11 @@ namespace GeoFrameworkLib
             }
         }
 
-        public void MapMoved(int x, int y)
+        public void MapMoved(int latitude, int longitude)
         {
             if (null != m_MapMovedDelegate)
             {
-                this.m_MapMovedDelegate(x, y);
+                this.m_MapMovedDelegate(latitude, longitude);
                 return;
             }
         }
@@ -105,38 +105,38 @@ namespace GeoFrameworkLib
             }
         }
 
-        public void LayerChanging(string layerName, string layerFile, int current, int total)
+        public void LayerChanging(string oldLayerID, string newLayerID, int latitude, int longitude)
         {
             if (null != m_LayerChangingDelegate)
             {
-                this.m_LayerChangingDelegate(layerName, layerFile, current, total);
+                this.m_LayerChangingDelegate(oldLayerID, newLayerID, latitude, longitude);
                 return;
             }
         }
 
-        public void LayerChanged(string layerName, string layerFile)
+        public void LayerChanged(string oldLayerID, string newLayerID)
         {
             if (null != m_LayerChangedDelegate)
             {
-                this.m_LayerChangedDelegate(layerName, layerFile);
+                this.m_LayerChangedDelegate(oldLayerID, newLayerID);
                 return;
             }
         }
 
-        public void LayerLoading(string layerName, string layerFile)
+        public void LayerLoading(string layerID, string layerTitle)
         {
             if (null != m_LayerLoadingDelegate)
             {
-                this.m_LayerLoadingDelegate(layerName, layerFile);
+                this.m_LayerLoadingDelegate(layerID, layerTitle);
                 return;
             }
         }
 
-        public void LayerLoaded(string layerName, string layerFile)
+        public void LayerLoaded(string layerID, string layerTitle)
         {
             if (null != m_LayerLoadedDelegate)
             {
-                this.m_LayerLoadedDelegate(layerName, layerFile);
+                this.m_LayerLoadedDelegate(layerID, layerTitle);
                 return;
             }
         }
@@ -159,11 +159,11 @@ namespace GeoFrameworkLib
             }
         }
 
-        public void MapMoving(int x, int y)
+        public void MapMoving(int latitude, int longitude)
         {
             if (null != m_MapMovingDelegate)
             {
-                this.m_MapMovingDelegate(x, y);
+                this.m_MapMovingDelegate(latitude, longitude);
                 return;
             }
         }
