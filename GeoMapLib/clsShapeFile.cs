@@ -313,8 +313,8 @@ namespace GeoMapLib
                 }
 
                 fieldInfo.type = ntype;
-                fieldInfo.length = (int)m_dbfFieldDisc[fieldNum].fieldLength;
-                fieldInfo.decimalLength = (int)m_dbfFieldDisc[fieldNum].decimalLength;
+                fieldInfo.length = m_dbfFieldDisc[fieldNum].fieldLength;
+                fieldInfo.decimalLength = m_dbfFieldDisc[fieldNum].decimalLength;
                 return fieldInfo;
             }
             catch (System.Exception e)
@@ -621,9 +621,7 @@ namespace GeoMapLib
                     dbfFieldDisc[i].mdxFlag = reader.ReadByte();
                 }
 
-                byte n;
-                n = reader.ReadByte();
-                if (n != 0x0D)
+                if (reader.ReadByte() != 0x0D)
                 {
                     return -2;
                 }
@@ -810,9 +808,7 @@ namespace GeoMapLib
         /// <returns></returns>
         public int getShxNumRecords() // shxファイルのレコード数を計算して返す
         {
-            int fileLength = m_shxHeader.fileLength;
-            int numRecords = (fileLength - 50) / 4;
-            return numRecords;
+            return (m_shxHeader.fileLength - 50) / 4;
         }
 
         /// <summary>
@@ -874,21 +870,21 @@ namespace GeoMapLib
 
                 int i, j, k, m, n;
                 int l, p, s;
-                int q;
-                int index, index2, index3, rindex;
+                int recordNum;
+                int shapeType, pointPos, pointsStart, rindex;
                 byte[] shpBuffer, dbfBuffer;
                 clsPoints points;
 
                 double x, y;
 
-                q = this.getRawRecord(out shpBuffer, out dbfBuffer);
-                if (q < 0) return q;
+                recordNum = this.getRawRecord(out shpBuffer, out dbfBuffer);
+                if (recordNum < 0) return recordNum;
 
                 //----------- shpファイルレコードデコード
 
-                index = (int)BitConverter.ToUInt32(shpBuffer, 0); // ShapeType
-                record.type = index;
-                switch (index)
+                shapeType = (int)BitConverter.ToUInt32(shpBuffer, 0); // ShapeType
+                record.type = shapeType;
+                switch (shapeType)
                 {
                     case _NULL_SHAPE:
                         // packet 0-3 図形タイプ=0
@@ -951,7 +947,7 @@ namespace GeoMapLib
                         Array.Resize<clsPoints>(ref record.points, k);
 
                         // index=40+k*4 線部折れ線数(=k）
-                        index3 = 44 + k * 4; // 座標部頭位置
+                        pointsStart = 44 + k * 4; // 座標部頭位置
                         j = BitConverter.ToInt32(shpBuffer, 44);
                         if (j < 0 || j > p) return -2;
                         for (i = 0; i <= k - 1; i++) // l(位置1) -> j(位置2) -> k(位置3)  ; l -- j の差分が座標数
@@ -970,13 +966,13 @@ namespace GeoMapLib
                             points.setNumPoints(l);
 
                             n = l - 1;
-                            index2 = index3 + j * 16;
+                            pointPos = pointsStart + j * 16;
                             for (s = 0; s <= n; s++)
                             {
-                                x = BitConverter.ToDouble(shpBuffer, index2);
-                                y = BitConverter.ToDouble(shpBuffer, index2 + 8);
+                                x = BitConverter.ToDouble(shpBuffer, pointPos);
+                                y = BitConverter.ToDouble(shpBuffer, pointPos + 8);
                                 points.storePoint(s, x, y);
-                                index2 = index2 + 16;
+                                pointPos = pointPos + 16;
                             }
                             points.calcCenterMinMax();
                             record.points[i] = points;
@@ -990,7 +986,6 @@ namespace GeoMapLib
                 stFieldInfo fieldInfo;
                 int fieldLength;
                 int ifield, len;
-                string sBuff;
 
                 // Attributeを文字列配列にして返す。
                 Array.Resize<string>(ref record.Attributes, m_numDbfFields);
@@ -1000,11 +995,10 @@ namespace GeoMapLib
                 {
                     fieldInfo = this.getFieldInfo(ifield);
                     fieldLength = fieldInfo.length;
-                    sBuff = System.Text.Encoding.GetEncoding(932).GetString(dbfBuffer, len, fieldLength); // dbfBuffer[0]は省く
-                    record.Attributes[ifield] = sBuff;
+                    record.Attributes[ifield] = System.Text.Encoding.GetEncoding(932).GetString(dbfBuffer, len, fieldLength); // dbfBuffer[0]は省く
                     len = len + fieldLength;
                 }
-                return q;
+                return recordNum;
             }
             catch (System.Exception e)
             {
@@ -1079,8 +1073,8 @@ namespace GeoMapLib
                         // packet 0-3 図形タイプ=1
                         // packet 4-11 点図形のx
                         // packet 12-19 点図形のy
-                        x = (double)record.points[0].m_point[0].x;
-                        y = (double)record.points[0].m_point[0].y;
+                        x = record.points[0].m_point[0].x;
+                        y = record.points[0].m_point[0].y;
                         BitConverter.GetBytes(x).CopyTo(shpBuffer, 4);
                         BitConverter.GetBytes(y).CopyTo(shpBuffer, 12);
                         break;
@@ -1216,7 +1210,7 @@ namespace GeoMapLib
 
             try
             {
-                nret = m_shxFile.Read(buff0, 0, 8);
+                nret = m_shxFile.Read(buff0, 0, SHX_RECORD_BYTES);
                 if (nret == 0) return -1;
 
                 bytePosition = invertInt(BitConverter.ToInt32(buff0, 0)) * 2;
@@ -1267,7 +1261,7 @@ namespace GeoMapLib
                 bytePosition = (int)m_shpFile.Position / 2;
                 invertIntCopy(bytePosition, buff, 0);
                 invertIntCopy(shpRecordBytes / 2, buff, 4);
-                m_shxFile.Write(buff, 0, 8);
+                m_shxFile.Write(buff, 0, SHX_RECORD_BYTES);
 
                 invertIntCopy(shpRecordNum, buff, 0);
                 invertIntCopy(shpRecordBytes / 2, buff, 4);
@@ -1313,7 +1307,7 @@ namespace GeoMapLib
             StreamReader reader;
             string fname, head;
             string buff;
-            int pos1, pos2, pos3, num;
+            int pos1, pos2, pos3, nameLength;
 
             head = "PROJCS[";
 
@@ -1333,12 +1327,12 @@ namespace GeoMapLib
                 pos3 = buff.IndexOf("\"", pos2);
                 if (pos3 < 0) return -3; // 見つからない
 
-                num = pos3 - pos2;
-                if (num > 0)
+                nameLength = pos3 - pos2;
+                if (nameLength > 0)
                 {
                     projectionName = buff.Substring(pos2, pos3 - pos2);
                 }
-                return num;
+                return nameLength;
             }
             catch (System.Exception e)
             {
@@ -1568,7 +1562,7 @@ namespace GeoMapLib
                 int arraySize = 1000;
                 records = new clsRecord[arraySize]; // 先にサイズを確定しておく
 
-                int num = 0;
+                int numSelected = 0;
                 for (int i = 0; i < numRecords; i++)
                 {
                     int nret = shapeFileManager.readRecord(out cRecord);
@@ -1597,21 +1591,21 @@ namespace GeoMapLib
                         continue;
                     }
 
-                    records[num] = cRecord;
-                    num++;
+                    records[numSelected] = cRecord;
+                    numSelected++;
 
-                    if (num == arraySize) // レコード配列のサイズを増やす
+                    if (numSelected == arraySize) // レコード配列のサイズを増やす
                     {
                         arraySize += 1000;
                         Array.Resize<clsRecord>(ref records, arraySize);
                     }
                 }
 
-                Array.Resize<clsRecord>(ref records, num);
+                Array.Resize<clsRecord>(ref records, numSelected);
 
                 shapeFileManager.close();
 
-                return num;
+                return numSelected;
             }
             catch (System.Exception e)
             {
@@ -1649,7 +1643,6 @@ namespace GeoMapLib
             {
                 int nret;
                 int numAllRecords;
-                int limit;
                 clsShapeFile shapeFileManager = new clsShapeFile();
 
                 shapeFileManager.open(fileName, false);
@@ -1660,15 +1653,13 @@ namespace GeoMapLib
 
                 numAllRecords = shapeFileManager.getShxNumRecords();
 
-                limit = numAllRecords - 1;
-
                 numRecords = 0;
 
                 int arraySize = 10000;
                 records = new clsRecord[arraySize]; // 先にサイズを確定しておく
 
-                var num = 0;
-                var num2 = numAllRecords / 100;
+                int recordsSinceUpdate = 0;
+                int recordsPerPercent = numAllRecords / 100;
 
                 if(progressForm != null)
                 {
@@ -1680,12 +1671,12 @@ namespace GeoMapLib
                 {
                     if (progressForm != null)
                     {
-                        num = num + 1;
+                        recordsSinceUpdate = recordsSinceUpdate + 1;
 
-                        if (num == num2)
+                        if (recordsSinceUpdate == recordsPerPercent)
                         {
                             progressbar1.Value = i * 100 / numAllRecords;
-                            num = 0;
+                            recordsSinceUpdate = 0;
                             progressForm.Refresh();
                         }
                     }
