@@ -192,8 +192,7 @@ namespace GeoMapLib
                 m_attributeNames = new string[nAttr];
                 for (int c = 0; c < nAttr; c++)
                 {
-                    string attrName = dgView.Columns[c].HeaderCell.Value.ToString().Trim();
-                    m_attributeNames[c] = attrName;
+                    m_attributeNames[c] = dgView.Columns[c].HeaderCell.Value.ToString().Trim();
                 }
                 m_numAttributes = nAttr;
 
@@ -243,8 +242,7 @@ namespace GeoMapLib
                         g = null;
                     }
                    
-                    clsRecord rec = new clsRecord(attrs, g, 0);
-                    m_records[r] = rec;
+                    m_records[r] = new clsRecord(attrs, g, 0);
                 }
             }
             catch (Exception ex)
@@ -467,7 +465,7 @@ namespace GeoMapLib
                 Array.Sort(attributes);
                 int n = attributes.Length;
 
-                string[] attributes2 = new string[n];
+                string[] existValues = new string[n];
                 int cnt = 0;
                 string old = "fdasfsjlk;sfdj;fdj;";
                 for (int i = 0; i < n; i++)
@@ -475,12 +473,12 @@ namespace GeoMapLib
                     string attr = attributes[i];
                     if (attr != old)
                     {
-                        attributes2[cnt++] = attr;
+                        existValues[cnt++] = attr;
                         old = attr;
                     }
                 }
-                Array.Resize(ref attributes2, cnt);
-                return attributes2;
+                Array.Resize(ref existValues, cnt);
+                return existValues;
             }
             catch (Exception ex)
             {
@@ -735,8 +733,8 @@ namespace GeoMapLib
         {
             try
             {
-	            double dbl = 0;
-                double num = 0;
+	            double valueNum = 0;
+                double cellNum = 0;
                 double max = double.MinValue;
                 double min = double.MaxValue;
                 string maxStr = "";
@@ -744,12 +742,12 @@ namespace GeoMapLib
                 int maxIndex = -1;
                 int minIndex = -1;
 
-                int[] igen = new int[m_numRecords];
-                int igenIndex = 0;
+                int[] found = new int[m_numRecords];
+                int numFound = 0;
 
                 if (numeric && (searchMode != enumSearchMode.Min) && (searchMode != enumSearchMode.Max))
                 {
-                    if (!double.TryParse(value, out dbl)) return null;
+                    if (!double.TryParse(value, out valueNum)) return null;
                 }
                 if ((columnIndex < 0) || (columnIndex >= m_numAttributes)) return null;
 
@@ -759,7 +757,7 @@ namespace GeoMapLib
                     string s = rec.attributes[columnIndex] ?? "";   // 空のセル (null) は "" として比べる（getAttributes と同じ）
                     if (numeric)
                     {
-                        if (!double.TryParse(s, out num)) continue;
+                        if (!double.TryParse(s, out cellNum)) continue;
                     }
 
                     switch (searchMode)
@@ -767,7 +765,7 @@ namespace GeoMapLib
                         case enumSearchMode.Equal:
                             if (numeric)
                             {
-                                if (dbl != num) continue;
+                                if (valueNum != cellNum) continue;
                             }
                             else
                             {
@@ -778,7 +776,7 @@ namespace GeoMapLib
                         case enumSearchMode.Greater:
                             if (numeric)
                             {
-                                if (num <= dbl) continue;
+                                if (cellNum <= valueNum) continue;
                             }
                             else
                             {
@@ -788,7 +786,7 @@ namespace GeoMapLib
                         case enumSearchMode.Less:
                             if (numeric)
                             {
-                                if (num >= dbl) continue;
+                                if (cellNum >= valueNum) continue;
                             }
                             else
                             {
@@ -798,8 +796,8 @@ namespace GeoMapLib
                         case enumSearchMode.Max:
                             if (numeric)
                             {
-                                if (num < max) continue;
-                                max = num;
+                                if (cellNum < max) continue;
+                                max = cellNum;
                                 maxIndex = i;
                             }
                             else
@@ -819,8 +817,8 @@ namespace GeoMapLib
                         case enumSearchMode.Min:
                             if (numeric)
                             {
-                                if (num > min) continue;
-                                min = num;
+                                if (cellNum > min) continue;
+                                min = cellNum;
                                 minIndex = i;
                             }
                             else
@@ -848,7 +846,7 @@ namespace GeoMapLib
                             return null;
                     }
 
-                    igen[igenIndex++] = i;
+                    found[numFound++] = i;
                 }
 
                 if ((searchMode == enumSearchMode.Max) || (searchMode == enumSearchMode.Min))
@@ -866,8 +864,8 @@ namespace GeoMapLib
                 }
 
 
-                Array.Resize(ref igen, igenIndex);
-                return igen;
+                Array.Resize(ref found, numFound);
+                return found;
             }
             catch (Exception ex)
             {

@@ -167,7 +167,7 @@ namespace GeoMapLib
 		///</remarks>
 		public clsGeoLine()
 		{
-			m_datum = 1;
+			m_datum = Const.DATUM_WORLD;
 			m_distance = -1;
 		}
 
@@ -185,7 +185,7 @@ namespace GeoMapLib
 		public clsGeoLine(int numPoints, string dataTypes)
 		{
 			// デフォルトの測地系は以下の通り
-			m_datum = 1;
+			m_datum = Const.DATUM_WORLD;
 
 			// 指定された引数で内部データ配列のサイズを確保する
 			setNumPoints(numPoints, dataTypes);
@@ -206,7 +206,7 @@ namespace GeoMapLib
 			try
 			{
 				// デフォルトの測地系は以下の通り
-				m_datum = 1;
+				m_datum = Const.DATUM_WORLD;
 
 				// データポイント数を取得する
 				
@@ -242,7 +242,7 @@ namespace GeoMapLib
 		/// <returns>0..正常終了、-1..異常終了</returns>
 		public int setDataum(int datum)
 		{
-			if(datum < 1 || datum > 2) return -1;
+			if(datum < Const.DATUM_WORLD || datum > Const.DATUM_TOKYO) return -1;
 
 			m_datum = datum;
 			return 0;
@@ -556,14 +556,14 @@ namespace GeoMapLib
 				addPoint(m_point[0].x, m_point[0].y);
 
 				// 終点情報を取得する
-				int index2 = m_numPoints - 1;
+				int lastIndex = m_numPoints - 1;
 
 				//付加データを持つ場合は、値も合わせて格納する
-				if(m_time != null) storeTime(index2, m_time[0]);
-				if(m_height != null) storeHeight(index2, m_height[0]);
-				if(m_elevation != null) storeElevation(index2, m_elevation[0]);
-				if(m_speed != null) storeSpeed(index2, m_speed[0]);
-				if(m_userData != null) storeUserData(index2, m_userData[0]);
+				if(m_time != null) storeTime(lastIndex, m_time[0]);
+				if(m_height != null) storeHeight(lastIndex, m_height[0]);
+				if(m_elevation != null) storeElevation(lastIndex, m_elevation[0]);
+				if(m_speed != null) storeSpeed(lastIndex, m_speed[0]);
+				if(m_userData != null) storeUserData(lastIndex, m_userData[0]);
 
 				return 0;
 			}
@@ -647,22 +647,22 @@ namespace GeoMapLib
 		{
 			try
 			{
-				int workDatum;
+				int ellipsoidNum;
 
 				switch(m_datum)
 				{
-					case 1:
-						workDatum = 0;
+					case Const.DATUM_WORLD:
+						ellipsoidNum = Const.GRS80;
 						break;
-					case 2:
-						workDatum = 1;
+					case Const.DATUM_TOKYO:
+						ellipsoidNum = Const.BESSEL;
 						break;
 					default:
-						workDatum = 0;
+						ellipsoidNum = Const.GRS80;
 						break;
 				}
 
-				clsEllipsoid ellip = new clsEllipsoid(workDatum);
+				clsEllipsoid ellip = new clsEllipsoid(ellipsoidNum);
 
 				// 距離を求める
 				double dis = ellip.getDistance(m_point, m_numPoints);
@@ -691,8 +691,7 @@ namespace GeoMapLib
 			if(m_time == null || index < 0 || index >= m_numPoints) return new DateTime(0);
 
 			// 日付クラスへ変換して返す
-			DateTime date = new DateTime(m_time[index], DateTimeKind.Utc);
-			return date;
+			return new DateTime(m_time[index], DateTimeKind.Utc);
 		}
 
 		/// <summary>

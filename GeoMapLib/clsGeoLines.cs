@@ -292,19 +292,19 @@ namespace GeoMapLib
         stream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
         BinaryFormatter formatter = new BinaryFormatter();
         formatter.Binder = new clsGeoLinesBinder();
-        clsGeoLines line = (clsGeoLines)formatter.Deserialize(stream);
+        clsGeoLines loaded = (clsGeoLines)formatter.Deserialize(stream);
 
-        m_id = line.m_id;
-        m_startTime = line.m_startTime;
-        m_endTime = line.m_endTime;
-        m_latMin = line.m_latMin;
-        m_latMax = line.m_latMax;
-        m_lonMin = line.m_lonMin;
-        m_lonMax = line.m_lonMax;
-        m_distance = line.m_distance;
-        m_numLines = line.m_numLines;
-        m_lines = line.m_lines;
-        m_comment = line.m_comment;
+        m_id = loaded.m_id;
+        m_startTime = loaded.m_startTime;
+        m_endTime = loaded.m_endTime;
+        m_latMin = loaded.m_latMin;
+        m_latMax = loaded.m_latMax;
+        m_lonMin = loaded.m_lonMin;
+        m_lonMax = loaded.m_lonMax;
+        m_distance = loaded.m_distance;
+        m_numLines = loaded.m_numLines;
+        m_lines = loaded.m_lines;
+        m_comment = loaded.m_comment;
         stream.Close();
         return 0;
       }

@@ -275,7 +275,7 @@ namespace GeoMapLib
 				int cntIn=0,cntOld=0;
 
 				// 新しい点数
-				stXY [] nowArray = new stXY[m_numPoints+1];
+				stXY [] newArray = new stXY[m_numPoints+1];
 
 				// 初期化
 				cntOld = 0;
@@ -287,13 +287,13 @@ namespace GeoMapLib
 					if( cntIn == index )
 					{
 						// 引数で与えられた座標値を格納する
-						nowArray[cntIn].x = x;
-						nowArray[cntIn].y = y;
+						newArray[cntIn].x = x;
+						newArray[cntIn].y = y;
 					}
 					else
 					{
 						// 格納前の座標値配列から格納後の座標値配列へ格納する
-						nowArray[cntIn] = m_point[cntOld];
+						newArray[cntIn] = m_point[cntOld];
 						// 格納前の座標値配列のインデックスをカウントアップする
 						cntOld ++;
 					}
@@ -302,7 +302,7 @@ namespace GeoMapLib
 				// データ数カウントアップ
 				m_numPoints++;
 
-				m_point = nowArray;
+				m_point = newArray;
 
 				// 最大、最小へ再設定
 				calcCenterMinMax();
