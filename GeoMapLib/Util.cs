@@ -223,28 +223,28 @@ namespace GeoMapLib
         private static string m_lastAccessDirectory = "";
 
         // SaveFileDialogで保存するファイルのパスを取得する
-        public static string getSaveFilePath(string title, string initDirecotory, string filter)
+        public static string getSaveFilePath(string title, string initDirectory, string filter)
         {
-            return getSaveFilePath(title, initDirecotory, "" ,filter);
+            return getSaveFilePath(title, initDirectory, "" ,filter);
         }
 
         // 初期ファイル名を指定してSaveFileDialogで保存するファイルのパスを取得する
-        public static string getSaveFilePath(string title, string initDirecotory,
+        public static string getSaveFilePath(string title, string initDirectory,
             string initFileName, string filter)
         {
             string path;
             SaveFileDialog sf = new SaveFileDialog();
 
-            if (initDirecotory == "")
+            if (initDirectory == "")
             {
                 // 前回指定したDirectoryがなければ"c:\"を入れる
                 if (m_lastAccessDirectory != "")
-                    initDirecotory = m_lastAccessDirectory;
+                    initDirectory = m_lastAccessDirectory;
                 else
-                    initDirecotory = "c:\\";
+                    initDirectory = "c:\\";
             }
 
-            sf.InitialDirectory = initDirecotory;
+            sf.InitialDirectory = initDirectory;
             sf.FileName = initFileName;
             sf.Filter = filter;
             sf.FilterIndex = 1;

@@ -79,7 +79,7 @@ namespace GeoMapLib
 
     // Rmの計算
     // lat   緯度　ラジアン
-    public double getMeridanRadius(
+    public double getMeridianRadius(
         double lat)
     {
       double snLat = Math.Sin(lat);
@@ -113,7 +113,7 @@ namespace GeoMapLib
     {
       double latMean = (lat1 + lat2) / 2.0 * Const.DEG2RAD;
 
-      double Rm = getMeridanRadius(latMean);
+      double Rm = getMeridianRadius(latMean);
       double Rn = getPrimeVerticalRadius(latMean);
 
       double latdiff = (lat1 - lat2) * Const.DEG2RAD * Rm;
@@ -142,7 +142,7 @@ namespace GeoMapLib
           double latEnd = points[i+1].x * Const.DEG2RAD;
           double lonEnd = points[i+1].y * Const.DEG2RAD;
           double latMean = (lonStart + lonEnd) / 2.0;
-          double Rm = getMeridanRadius(latMean);
+          double Rm = getMeridianRadius(latMean);
           double Rn = getPrimeVerticalRadius(latMean);
 
           double latdiff = (lonStart - lonEnd) * Rm;

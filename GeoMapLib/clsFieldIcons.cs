@@ -16,7 +16,7 @@ namespace GeoMapLib
       set { m_fieldName = value; }
     }
 
-    public int numFiledValues
+    public int numFieldValues
     {
       get { return m_numFiledValues; }
       set { m_numFiledValues = value; }

@@ -240,7 +240,7 @@ namespace GeoMapLib
 		/// </summary>
 		/// <param name="datum">1..世界測地系、2..日本測地系</param>
 		/// <returns>0..正常終了、-1..異常終了</returns>
-		public int setDataum(int datum)
+		public int setDatum(int datum)
 		{
 			if(datum < Const.DATUM_WORLD || datum > Const.DATUM_TOKYO) return -1;
 

@@ -266,17 +266,17 @@ namespace GeoMapLib
         /// <param name="to">to</param>
         /// <param name="date">date</param>
         /// <param name="body">main body</param>
-        /// <param name="attchedFileNames">attached file name</param>
+        /// <param name="attachedFileNames">attached file name</param>
         /// <returns></returns>
         public int read(string fileName, out string subject, out string from, out string to,
-                         out DateTime date, out string body, out string[] attchedFileNames)
+                         out DateTime date, out string body, out string[] attachedFileNames)
         {
             subject = "";
             from = "";
             to = "";
             date = new DateTime();
             body = "";
-            attchedFileNames = null;
+            attachedFileNames = null;
             m_lastError = "";
             try
             {
@@ -314,9 +314,9 @@ namespace GeoMapLib
                             body = items.Substring("Body: ".Length);
                         if (items.IndexOf("File:") == 0)        //ファイル名
                         {
-                            string attchedFileName = items.Substring("File: ".Length);
-                            Array.Resize<string>(ref attchedFileNames, attachedNum + 1);
-                            attchedFileNames[attachedNum++] = attchedFileName;
+                            string attachedFileName = items.Substring("File: ".Length);
+                            Array.Resize<string>(ref attachedFileNames, attachedNum + 1);
+                            attachedFileNames[attachedNum++] = attachedFileName;
                         }
                     }
                 }

@@ -1624,7 +1624,7 @@ namespace GeoMapLib
         /// <param name="maxY">self explanatory</param>
         /// <param name="records">返す</param>
         /// <returns>レコード数（エラー時負）</returns>
-        public static int readSelectedRecords(string fileName, double minX, double minY, double maxX, double maxY, out clsRecord[] records, Form progressForm, ProgressBar progressbar1)
+        public static int readSelectedRecords(string fileName, double minX, double minY, double maxX, double maxY, out clsRecord[] records, Form progressForm, ProgressBar progressBar)
         {
             int shapeType;
             int numRecords;
@@ -1663,7 +1663,7 @@ namespace GeoMapLib
 
                 if(progressForm != null)
                 {
-                    progressbar1.Value = 0;
+                    progressBar.Value = 0;
                     progressForm.Refresh();
                 }
 
@@ -1675,7 +1675,7 @@ namespace GeoMapLib
 
                         if (recordsSinceUpdate == recordsPerPercent)
                         {
-                            progressbar1.Value = i * 100 / numAllRecords;
+                            progressBar.Value = i * 100 / numAllRecords;
                             recordsSinceUpdate = 0;
                             progressForm.Refresh();
                         }
